@@ -133,7 +133,7 @@ namespace AdamOPC
                     {
                         // The sequence counter is updated only after the definition row has been
                         // saved.
-                        this.m_compMDB.AddSequenceNum("$Conversions");
+                        this.m_compMDB.AddSequenceNum("$DigitalAlarmDefinitions");
                         this.m_compMDB.UpdateData_IDSequences();
                         this.IsModifiedState(false);
                         // This renames the tree's currently selected node, so that node must be

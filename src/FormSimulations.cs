@@ -301,11 +301,11 @@ namespace AdamOPC
 
                     dataRowSimulationSignals.EndEdit();
 
-                    // The "$SimulatoinSignals" counter is advanced and saved only after the signal
+                    // The "$SimulationSignals" counter is advanced and saved only after the signal
                     // row itself has been stored.
                     if (m_compMDB.UpdateData_SimulatoinSignals())
                     {
-                        m_compMDB.AddSequenceNum("$SimulatoinSignals");
+                        m_compMDB.AddSequenceNum("$SimulationSignals");
                         m_compMDB.UpdateData_IDSequences();
 
                         IsModifiedState(false);

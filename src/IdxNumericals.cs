@@ -206,4 +206,56 @@ namespace AdamOPC
         f5kSlots = 6,
         f5kSlotsFinish = 7,
     }
+
+    /// <summary>
+    /// The ImgList_TreeView images that FormMain gives its tree nodes.
+    /// </summary>
+    public enum TreeNodeImageIndex
+    {
+        address = 2,
+        device = 3,
+        folder = 4,
+        folderOpen = 5,
+        dataitem = 6,
+        dataitemRoot = 7,
+        conversionRoot = 10,
+        conversion = 11,
+        simulationRoot = 12,
+        simulation = 13,
+        templateRoot = 14,
+        templateFloderRoot1 = 15,
+        templateFolderRoot2 = 16,
+        templateFolder1 = 17,
+        templateFolder1Open = 18,
+        templateFolder2 = 19,
+        templateFolder2Open = 20,
+        deviceParamRoot = 31,
+        deviceParam = 32,
+        newDeviceParam = 33,
+        alarmDefinitionRoot = 34,
+        alarmLimit = 35,
+        alarmDigital = 36,
+        newAlarmLimit = 37,
+        newAlarmDigital = 38,
+    }
+
+    /// <summary>
+    /// The ImgList_TreeView images by which FormDeleting tells the kind of an entry.
+    /// </summary>
+    public enum eVisualIcon
+    {
+        PortRoot = 1,
+        DeviceRoot = 3,
+        FolderRoot = 4,
+        DataItem = 6,
+        ConversionItems = 11,
+        ConversionSimulation = 13,
+        FolderTemplates1Root = 15,
+        FolderTemplates2Root = 16,
+        FolderTemplates1 = 17,
+        FolderTemplates2 = 19,
+        DeviceParameter = 32,
+        AlarmSetting = 35,
+        AlarmSettingDigital = 36,
+    }
 }

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace AdamOPC.Tests
+{
+    /// <summary>
+    /// While it lives, answers every modal dialog (message boxes included) with Answer and keeps
+    /// the dialogs' captions, so a test can reach code that asks or reports.
+    /// </summary>
+    public sealed class DialogCloser : IDisposable
+    {
+        private readonly Timer timer = new Timer();
+        public readonly List<string> Captions = new List<string>();
+        public DialogResult Answer;
+
+        public DialogCloser(DialogResult answer = DialogResult.No)
+        {
+            Answer = answer;
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Open())
+                    if (f.Modal && f.Visible)
+                    {
+                        Captions.Add(f.Text);
+                        f.DialogResult = Answer;
+                    }
+            };
+            timer.Start();
+        }
+
+        private static List<Form> Open()
+        {
+            List<Form> list = new List<Form>();
+            foreach (Form f in Application.OpenForms) list.Add(f);
+            return list;
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+}
