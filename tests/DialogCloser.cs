@@ -5,23 +5,25 @@ using System.Windows.Forms;
 namespace AdamOPC.Tests
 {
     /// <summary>
-    /// While it lives, answers every modal dialog (message boxes included) with Answer and keeps
-    /// the dialogs' captions, so a test can reach code that asks or reports.
+    /// While it lives, answers every modal dialog (message boxes included) that Which accepts with
+    /// Answer and keeps the dialogs' captions, so a test can reach code that asks or reports.
     /// </summary>
     public sealed class DialogCloser : IDisposable
     {
         private readonly Timer timer = new Timer();
         public readonly List<string> Captions = new List<string>();
         public DialogResult Answer;
+        public Func<Form, bool> Which;
 
-        public DialogCloser(DialogResult answer = DialogResult.No)
+        public DialogCloser(DialogResult answer = DialogResult.No, Func<Form, bool> which = null)
         {
             Answer = answer;
+            Which = which ?? (f => true);
             timer.Interval = 100;
             timer.Tick += delegate
             {
                 foreach (Form f in Open())
-                    if (f.Modal && f.Visible)
+                    if (f.Modal && f.Visible && Which(f))
                     {
                         Captions.Add(f.Text);
                         f.DialogResult = Answer;
