@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Opc.Da;
 
 namespace AdamOPC
 {
