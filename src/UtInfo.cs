@@ -1,3 +1,5 @@
+using Advantech.Adam;
+
 namespace AdamOPC
 {
     /// <summary>
@@ -25,5 +27,18 @@ namespace AdamOPC
         public static string rk_RegistrationPhrase = "AdamOPC";
         public static string rk_ConfiguratorCommonPath = @"Software\Northwind\Common";
         public static string rk_DemoLicense = "AdamOPCDemo";
+
+        /// <summary>
+        /// The default device name of a module, e.g. "ADAM_4017" for Adam4017 with "_".
+        /// </summary>
+        public static string GetStrModuleName_4k(Adam4000Type i_type, string i_strSep) { return GetStrModuleName(i_type, "Adam", i_strSep); }
+        public static string GetStrModuleName_5k(Adam5000Type i_type, string i_strSep) { return GetStrModuleName(i_type, "Adam", i_strSep); }
+        public static string GetStrModuleName_6k(Adam6000Type i_type, string i_strSep) { return GetStrModuleName(i_type, "Adam", i_strSep); }
+        public static string GetStrModuleName_Apax5k(Apax5000Type i_type, string i_strSep) { return GetStrModuleName(i_type, "Apax", i_strSep); }
+
+        private static string GetStrModuleName(object i_type, string i_strFamily, string i_strSep)
+        {
+            return i_type.ToString().Replace(i_strFamily, i_strFamily.ToUpper() + i_strSep);
+        }
     }
 }

@@ -63,7 +63,7 @@ namespace AdamOPC.FormWizard
 		{
 			//--------------------------------------------------
 			//--- Get channel's number
-			if (m_WD.AdamDeviceType == DeviceType.ADAM6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{
 				m_iChTotal_AI = AnalogInput.GetChannelTotal(m_WD.Adam6000ModuleType);
 				m_iChTotal_AO = AnalogOutput.GetChannelTotal(m_WD.Adam6000ModuleType);
@@ -113,7 +113,7 @@ namespace AdamOPC.FormWizard
 
 			// ADAM-6000 row order is AI, AO, CNT, DI, DO, counter status. The m offsets depend on
 			// this order.
-			if (m_WD.AdamDeviceType == DeviceType.ADAM6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{	
 				//--- Input registers - AI part
 				for (i=0; i<m_iChTotal_AI; i++)
@@ -325,7 +325,7 @@ namespace AdamOPC.FormWizard
 			ArrayList arrayItems = new ArrayList();
 
 			arrayItems.Add("Device Type:");
-			if (m_WD.AdamDeviceType == DeviceType.ADAM6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{
 				arrayItems.Add("   ADAM-6000");
 				arrayItems.Add("Module:");

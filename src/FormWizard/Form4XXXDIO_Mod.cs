@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Advantech.Adam;
 
 namespace AdamOPC.FormWizard
 {
@@ -42,7 +43,7 @@ namespace AdamOPC.FormWizard
 		private void RefreshConfiguration()
 		{
 			// Any device type other than Adam6000 is treated as ADAM-4000.
-			if (m_WD.AdamDeviceType == AdamDeviceType.Adam6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{
 				m_iChTotal_DI	= Advantech.Adam.DigitalInput. GetChannelTotal(m_WD.Adam6000ModuleType);
 				m_iChTotal_DO	= Advantech.Adam.DigitalOutput.GetChannelTotal(m_WD.Adam6000ModuleType);
@@ -76,7 +77,7 @@ namespace AdamOPC.FormWizard
 			
 			ArrayList arrayTemp = new ArrayList();
 			arrayTemp.Add("Device Type:");
-			if (m_WD.AdamDeviceType == AdamDeviceType.Adam6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{
 				arrayTemp.Add("   ADAM-6000");			
 				arrayTemp.Add("Module:");
@@ -93,7 +94,7 @@ namespace AdamOPC.FormWizard
 			arrayTemp.Add("   Name    -- " + m_WD.m_strDvzName);
 			// Only ADAM-6000 shows unit identifier, IP and TCP port. The other type shows just its
 			// address.
-			if (m_WD.AdamDeviceType == AdamDeviceType.Adam6000)
+			if (m_WD.AdamDeviceType == AdamType.Adam6000)
 			{
 				arrayTemp.Add("   Unit identifier -- "  + m_WD.m_iAddr.ToString());
 				arrayTemp.Add("   IP address -- "       + m_WD.m_strIP.ToString());

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Advantech.Adam;
 
 namespace AdamOPC.FormWizard
 {
@@ -186,7 +187,7 @@ namespace AdamOPC.FormWizard
 		}
 		private void RefreshConfiguration()
 		{
-			if (AdamDeviceType.Apax5000 == m_WD.AdamDeviceType)
+			if (AdamType.Apax5000 == m_WD.AdamDeviceType)
 			{
 				m_iChTotal_DI	= WizardData.DigitalInput_GetChannelTotal(m_WD.Apax5000ModuleTypes[m_iIdx]);
 				m_iChTotal_DO	= WizardData.DigitalOutput_GetChannelTotal(m_WD.Apax5000ModuleTypes[m_iIdx]);
@@ -203,7 +204,7 @@ namespace AdamOPC.FormWizard
 			int i, iAddr;
             // Apax lists DI before DO; other devices list DO first. For example, on Apax with
             // start 53, 8 DI and 8 DO: DI_0..7 get 53..60 and DO_0..7 get 61..68.
-            if ( AdamDeviceType.Apax5000 == m_WD.AdamDeviceType )
+            if ( AdamType.Apax5000 == m_WD.AdamDeviceType )
 			{
 				// DI, DO
 				for(i=0; i<m_iChTotal_DI; i++)
@@ -247,7 +248,7 @@ namespace AdamOPC.FormWizard
 				}
 			}
 			// ADAM-5050 rows are relabelled "Ch n", numbered straight through both groups.
-			if ((AdamDeviceType.Apax5000 != m_WD.AdamDeviceType) && m_WD.Adam5000ModuleTypes[m_iIdx] == Advantech.Adam.Adam5000Type.Adam5050)
+			if ((AdamType.Apax5000 != m_WD.AdamDeviceType) && m_WD.Adam5000ModuleTypes[m_iIdx] == Advantech.Adam.Adam5000Type.Adam5050)
 			{
 				for(i = 0; i < m_iChTotal ; i++)
 				{

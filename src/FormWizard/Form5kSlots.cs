@@ -83,13 +83,13 @@ namespace AdamOPC.FormWizard
         //Refresh slot configuration from WizardData
         public void RefreshConfiguration()
         {                       
-            if (m_WD.AdamDeviceType == ADAMDEV_TYPE.DEVICE_APAX5000)
+            if (m_WD.AdamDeviceType == AdamType.Apax5000)
             {
                 m_iSlotNum = 32;
             }
             else
             {
-                if (m_WD.Adam5000ModuleType == Adam5000Type.Adam_5000)
+                if (m_WD.Adam5000ModuleType == Adam5000Type.Adam5000L)
                     m_iSlotNum = 4;
                 else
                     m_iSlotNum = 8;
@@ -98,7 +98,7 @@ namespace AdamOPC.FormWizard
             treeView5kSlot.Nodes.Clear();
 
             TreeNode node;
-            if (m_WD.AdamDeviceType == ADAMDEV_TYPE.DEVICE_APAX5000)
+            if (m_WD.AdamDeviceType == AdamType.Apax5000)
                 node = new TreeNode(m_WD.m_strDvzName, 2, 2);
             else
                 node = new TreeNode(m_WD.m_strDvzName, 0, 0);
@@ -109,9 +109,9 @@ namespace AdamOPC.FormWizard
             // the slot number is kept in Tag.
             for (int iCnt = 0; iCnt < m_iSlotNum; iCnt++)
             {
-                if (m_WD.AdamDeviceType == ADAMDEV_TYPE.DEVICE_APAX5000)
+                if (m_WD.AdamDeviceType == AdamType.Apax5000)
                 {
-                    if (m_WD.Apax5000ModuleTypes[iCnt] != Apax5000Type.Apax_EMPTY)
+                    if (m_WD.Apax5000ModuleTypes[iCnt] != Apax5000Type.Non)
                     {
                         node = new TreeNode("S" + iCnt.ToString() + "_" + m_WD.Apax5000ModuleTypes[iCnt].ToString(), 3, 3);
                         // AfterSelect unboxes Tag as int for module nodes. The root node has no
@@ -122,7 +122,7 @@ namespace AdamOPC.FormWizard
                 }
                 else
                 {
-                    if (m_WD.Adam5000ModuleTypes[iCnt] != Adam5000Type.Adam_5000_EMPTY)
+                    if (m_WD.Adam5000ModuleTypes[iCnt] != Adam5000Type.Non)
                     {
                         node = new TreeNode("S" + iCnt.ToString() + "_" + m_WD.Adam5000ModuleTypes[iCnt].ToString(), 1, 1);
                         node.Tag = iCnt;
@@ -140,7 +140,7 @@ namespace AdamOPC.FormWizard
             // These loops cover every slot up to the array size (32 or 8), not just m_iSlotNum. A
             // 4-slot ADAM-5000 still fills 8 entries, so the slot arrays must hold at least that
             // many, and empty slots get names too.
-            if (m_WD.AdamDeviceType == ADAMDEV_TYPE.DEVICE_APAX5000)
+            if (m_WD.AdamDeviceType == AdamType.Apax5000)
             {
                 for (int iCnt = 0; iCnt < 32; iCnt++)
                 {
@@ -190,14 +190,14 @@ namespace AdamOPC.FormWizard
 
                 switch (adam5kModuleType)
                 {
-                    case Adam5000Type.Adam_5050:
-                    case Adam5000Type.Adam_5051:
-                    case Adam5000Type.Adam_5052:
-                    case Adam5000Type.Adam_5055:
-                    case Adam5000Type.Adam_5056:
-                    case Adam5000Type.Adam_5060:
-                    case Adam5000Type.Adam_5068:
-                    case Adam5000Type.Adam_5069:
+                    case Adam5000Type.Adam5050:
+                    case Adam5000Type.Adam5051:
+                    case Adam5000Type.Adam5052:
+                    case Adam5000Type.Adam5055:
+                    case Adam5000Type.Adam5056:
+                    case Adam5000Type.Adam5060:
+                    case Adam5000Type.Adam5068:
+                    case Adam5000Type.Adam5069:
                         // Each panel kind is created once and then reused; later selections only
                         // reload it for the new slot.
                         if (form5XXXDIO_Mod == null)
@@ -211,14 +211,14 @@ namespace AdamOPC.FormWizard
 
                         form5XXXDIO_Mod.BringToFront();
                         break;
-                    case Adam5000Type.Adam_5013:
-                    case Adam5000Type.Adam_5017:
-                    case Adam5000Type.Adam_15017:
-                    case Adam5000Type.Adam_35017:
-                    case Adam5000Type.Adam_25017:
-                    case Adam5000Type.Adam_5018:
-                    case Adam5000Type.Adam_15018:
-                    case Adam5000Type.Adam_5024:
+                    case Adam5000Type.Adam5013:
+                    case Adam5000Type.Adam5017:
+                    case Adam5000Type.Adam5017H:
+                    case Adam5000Type.Adam5017UH:
+                    case Adam5000Type.Adam5017P:
+                    case Adam5000Type.Adam5018:
+                    case Adam5000Type.Adam5018P:
+                    case Adam5000Type.Adam5024:
                         if (form5XXXAIO_Mod == null)
                         {
                             form5XXXAIO_Mod = new Form5XXXAIO_Mod(ref m_WD, (int)e.Node.Tag, ref treeView5kSlot, ref treeView);
@@ -230,8 +230,8 @@ namespace AdamOPC.FormWizard
 
                         form5XXXAIO_Mod.BringToFront();
                         break;
-                    case Adam5000Type.Adam_5080:
-                    case Adam5000Type.Adam_5081:
+                    case Adam5000Type.Adam5080:
+                    case Adam5000Type.Adam5081:
                         if (form5XXXCNT_Mod == null)
                         {
                             form5XXXCNT_Mod = new Form5XXXCNT_Mod(ref m_WD, (int)e.Node.Tag, ref treeView5kSlot, ref treeView);
@@ -260,10 +260,10 @@ namespace AdamOPC.FormWizard
                 Apax5000Type apax5kModuleType = (Apax5000Type)m_WD.Apax5000ModuleTypes[(int)e.Node.Tag];
                 switch (apax5kModuleType)
                 {
-                    case Apax5000Type.Apax_5040:
-                    case Apax5000Type.Apax_5045:
-                    case Apax5000Type.Apax_5046:
-                    case Apax5000Type.Apax_5060:
+                    case Apax5000Type.Apax5040:
+                    case Apax5000Type.Apax5045:
+                    case Apax5000Type.Apax5046:
+                    case Apax5000Type.Apax5060:
                         // The DIO, AIO and CNT panels are shared between ADAM and APAX modules, so
                         // one instance can switch between both families.
                         if (form5XXXDIO_Mod == null)
@@ -277,11 +277,11 @@ namespace AdamOPC.FormWizard
 
                         form5XXXDIO_Mod.BringToFront();
                         break;
-                    case Apax5000Type.Apax_5013:
-                    case Apax5000Type.Apax_5017:
-                    case Apax5000Type.Apax_5017H:
-                    case Apax5000Type.Apax_5018:
-                    case Apax5000Type.Apax_5028:
+                    case Apax5000Type.Apax5013:
+                    case Apax5000Type.Apax5017:
+                    case Apax5000Type.Apax5017H:
+                    case Apax5000Type.Apax5018:
+                    case Apax5000Type.Apax5028:
                         if (form5XXXAIO_Mod == null)
                         {
                             form5XXXAIO_Mod = new Form5XXXAIO_Mod(ref m_WD, (int)e.Node.Tag, ref treeView5kSlot, ref treeView);
@@ -293,7 +293,7 @@ namespace AdamOPC.FormWizard
 
                         form5XXXAIO_Mod.BringToFront();
                         break;
-                    case Apax5000Type.Apax_5080:
+                    case Apax5000Type.Apax5080:
                         if (form5XXXCNT_Mod == null)
                         {
                             form5XXXCNT_Mod = new Form5XXXCNT_Mod(ref m_WD, (int)e.Node.Tag, ref treeView5kSlot, ref treeView);

@@ -50,7 +50,7 @@ namespace AdamOPC.FormWizard
 			// Sets how many slots are walked. The module type, name, address and conversion arrays
 			// in WizardData must have at least this many entries: 32 for APAX, 4 for ADAM-5000L, 8
 			// otherwise.
-			if( m_WD.AdamDeviceType == AdamType.Apax200 )
+			if( m_WD.AdamDeviceType == AdamType.Apax5000 )
 			{
 				m_iSlotNum		= 32 ;
 			}
@@ -87,7 +87,7 @@ namespace AdamOPC.FormWizard
 			listViewInfo.Items.Clear() ;
 			
 			// For APAX-5000
-			if( m_WD.AdamDeviceType == AdamType.Apax200 )
+			if( m_WD.AdamDeviceType == AdamType.Apax5000 )
 			{
 				// The pic4k image is shown only for the ADAM-5000 branch.
 				pic4k.Visible	= false;
@@ -98,10 +98,10 @@ namespace AdamOPC.FormWizard
 
 					switch( type )
 					{
-					case Apax5000Type.DI_5040:
-					case Apax5000Type.DIO_5045:
-					case Apax5000Type.DO_5046:
-					case Apax5000Type.DO_5060:
+					case Apax5000Type.Apax5040:
+					case Apax5000Type.Apax5045:
+					case Apax5000Type.Apax5046:
+					case Apax5000Type.Apax5060:
 						{
 							int		mod;
 							int		Total_DI	= WizardData.DigitalInput_GetChannelTotal( type );
@@ -142,19 +142,19 @@ namespace AdamOPC.FormWizard
 							}
 						}
 						break;
-					case Apax5000Type.AI_5013:
-					case Apax5000Type.AI_5017:
-					case Apax5000Type.AI_5017H:
-					case Apax5000Type.AI_5018:
-					case Apax5000Type.AO_5028:
-					case Apax5000Type.CNT_5080:
+					case Apax5000Type.Apax5013:
+					case Apax5000Type.Apax5017:
+					case Apax5000Type.Apax5017H:
+					case Apax5000Type.Apax5018:
+					case Apax5000Type.Apax5028:
+					case Apax5000Type.Apax5080:
 						{
 							int		mod;
 							int		Total_AI	= WizardData.AnalogInput_GetChannelTotal( type );
 							int		Total_AO	= WizardData.AnalogOutput_GetChannelTotal( type );
 
 							// This module lists only its outputs; Total_AI is not used here.
-							if( type == Apax5000Type.AO_5028 )
+							if( type == Apax5000Type.Apax5028 )
 							{	
 								for(mod = 0 ; mod < Total_AO ; mod++)
 								{
@@ -176,7 +176,7 @@ namespace AdamOPC.FormWizard
 									iItem++ ;
 								}
 							}
-							else if( type == Apax5000Type.CNT_5080 )
+							else if( type == Apax5000Type.Apax5080 )
 							{
 								// Counter modules size their rows by the counter channel count.
 								// The conversion index is taken per counter channel.
@@ -245,8 +245,8 @@ namespace AdamOPC.FormWizard
 				for(tmp = 0 ; tmp < m_iSlotNum ; tmp++)
 				{
 					// Only occupied slots appear, labelled by zero-based slot index and type, for
-					// example "S3_AI_5017".
-					if( m_WD.Apax5000ModuleTypes[tmp] != Apax5000Type.Blank )
+					// example "S3_Apax5017".
+					if( m_WD.Apax5000ModuleTypes[tmp] != Apax5000Type.Non )
 					{
 						arrList1.Add("   S"+tmp.ToString()+"_"+m_WD.Apax5000ModuleTypes[tmp].ToString() ) ;
 						arrList1.Add("       Name:"+m_WD.m_Slot_Names[tmp] ) ;
@@ -266,14 +266,14 @@ namespace AdamOPC.FormWizard
 
 					switch( type )
 					{
-					case Adam5000Type.ADAM_5050:
-					case Adam5000Type.ADAM_5051:
-					case Adam5000Type.ADAM_5052:
-					case Adam5000Type.ADAM_5055:
-					case Adam5000Type.ADAM_5056:
-					case Adam5000Type.ADAM_5060:
-                    case Adam5000Type.ADAM_5068:
-                    case Adam5000Type.ADAM_5069:
+					case Adam5000Type.Adam5050:
+					case Adam5000Type.Adam5051:
+					case Adam5000Type.Adam5052:
+					case Adam5000Type.Adam5055:
+					case Adam5000Type.Adam5056:
+					case Adam5000Type.Adam5060:
+                    case Adam5000Type.Adam5068:
+                    case Adam5000Type.Adam5069:
 						{
 							int		mod;
 							int		Total_DI	= DigitalInput.GetChannelTotal( type );
@@ -288,7 +288,7 @@ namespace AdamOPC.FormWizard
 								listViewInfo.Items.Add( m_WD.m_Slot_Names[tmp] ) ;
 								// The ADAM_5050 rows are labelled Ch_ in both loops instead of DI_
 								// or DO_.
-								if( type == Adam5000Type.ADAM_5050 )
+								if( type == Adam5000Type.Adam5050 )
 									listViewInfo.Items[iItem].SubItems.Add( "Ch_"+mod ) ;
 								else
 									listViewInfo.Items[iItem].SubItems.Add( "DO_"+mod ) ;
@@ -307,7 +307,7 @@ namespace AdamOPC.FormWizard
 								int		addr0X	= m_WD.m_Slot_Addrs0X[tmp] + Total_DO + mod ;
 
 								listViewInfo.Items.Add( m_WD.m_Slot_Names[tmp] ) ;
-								if( type == Adam5000Type.ADAM_5050 )
+								if( type == Adam5000Type.Adam5050 )
 									listViewInfo.Items[iItem].SubItems.Add( "Ch_"+mod ) ;
 								else
 									listViewInfo.Items[iItem].SubItems.Add( "DI_"+mod ) ;
@@ -320,22 +320,22 @@ namespace AdamOPC.FormWizard
 							}
 						}
 						break;
-					case Adam5000Type.ADAM_5013:
-					case Adam5000Type.ADAM_5017:
-                    case Adam5000Type.ADAM_5017H:
-                    case Adam5000Type.ADAM_5017UH:
-                    case Adam5000Type.ADAM_5017P:
-                    case Adam5000Type.ADAM_5018:
-                    case Adam5000Type.ADAM_5018P:
-                    case Adam5000Type.ADAM_5024:
-                    case Adam5000Type.ADAM_5080:
-                    case Adam5000Type.ADAM_5081:
+					case Adam5000Type.Adam5013:
+					case Adam5000Type.Adam5017:
+                    case Adam5000Type.Adam5017H:
+                    case Adam5000Type.Adam5017UH:
+                    case Adam5000Type.Adam5017P:
+                    case Adam5000Type.Adam5018:
+                    case Adam5000Type.Adam5018P:
+                    case Adam5000Type.Adam5024:
+                    case Adam5000Type.Adam5080:
+                    case Adam5000Type.Adam5081:
 						{
 							int		mod;
 							int		Total_AI	= AnalogInput.GetChannelTotal( type );
 							int		Total_AO	= AnalogOutput.GetChannelTotal( type );
 
-							if( type == Adam5000Type.ADAM_5024 )
+							if( type == Adam5000Type.Adam5024 )
 							{	
 								for(mod = 0 ; mod < Total_AO ; mod++)
 								{
@@ -353,7 +353,7 @@ namespace AdamOPC.FormWizard
 									iItem++ ;
 								}
 							}
-                            else if (type == Adam5000Type.ADAM_5080 || type == Adam5000Type.ADAM_5081)
+                            else if (type == Adam5000Type.Adam5080 || type == Adam5000Type.Adam5081)
                             {
                                 // Total_AI is replaced by the counter channel count. Both counter
                                 // loops below use it.
@@ -453,7 +453,7 @@ namespace AdamOPC.FormWizard
 				{
 					// Blank slots are left out of the summary, so slot numbers can skip, for
 					// example S0 then S2.
-					if( m_WD.Adam5000ModuleTypes[tmp] != Adam5000Type.Blank )
+					if( m_WD.Adam5000ModuleTypes[tmp] != Adam5000Type.Non )
 					{
 						arrList2.Add("   S"+tmp.ToString()+"_"+m_WD.Adam5000ModuleTypes[tmp].ToString() ) ;
 						arrList2.Add("       Name:"+m_WD.m_Slot_Names[tmp] ) ;

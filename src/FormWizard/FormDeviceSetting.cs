@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Advantech.Adam;
 
 
 namespace AdamOPC.FormWizard
@@ -394,12 +395,12 @@ namespace AdamOPC.FormWizard
 
             chbxChecksum.Visible = false;
 
-            if (m_WD.AdamDeviceType == AdamModelType.ADAM4000)
+            if (m_WD.AdamDeviceType == AdamType.Adam4000)
             {
                 return;
             }
 
-            if (m_WD.AdamDeviceType == AdamModelType.ADAM6000)
+            if (m_WD.AdamDeviceType == AdamType.Adam6000)
             {
                 return;
             }
@@ -570,7 +571,7 @@ namespace AdamOPC.FormWizard
                 txtName.Text = m_WD.m_strDvzName;
             }
 
-            if (m_WD.AdamDeviceType == AdamModelType.ADAM4255)
+            if (m_WD.AdamDeviceType == AdamType.Adam4255)
             {
                 this.pic4k.Visible = false;
             }
