@@ -12,7 +12,6 @@ namespace AdamOPC.FormWizard
         public Form5XXXCNT_Mod(ref WizardData i_WizardData, int i_iIdx, ref TreeView i_treeView5kSlot, ref TreeView i_treeView)
             : base(ref i_WizardData, i_iIdx, ref i_treeView5kSlot, ref i_treeView)
         {
-            this.Name = "Form5XXXCNT_Mod";
         }
     }
 }
