@@ -2816,7 +2816,7 @@ namespace AdamOPC
 		}
 
 		/// <summary>
-		/// Creates an active subscription with a 1000 ms update rate, no keep-alive and zero
+		/// Creates an active subscription at the update rate chosen in Options, no keep-alive and zero
 		/// deadband, so every change is reported. Its client handle is a new GUID each time.
 		/// </summary>
 		private void DoCreate()
@@ -2829,7 +2829,7 @@ namespace AdamOPC
 				state.ServerHandle = null;
 				state.Name			= UtInfo.UtName;
 				state.Active		= true;
-                state.UpdateRate	= (int)1000;
+                state.UpdateRate	= m_iMonitorUpdateRate;
                 state.KeepAlive		= (int)0;
                 state.Deadband		= (float)0.0;
 				state.Locale		= "";
@@ -3059,6 +3059,7 @@ namespace AdamOPC
 
 		private void listViewMointor_ItemChecked(object sender, ItemCheckedEventArgs e)
 		{
+			ReadMointorTag(e.Item.Index);
 		}
 
 		/// <summary>
@@ -3879,6 +3880,7 @@ namespace AdamOPC
 				this.columnHeader4,
 				this.columnHeader5,
 				this.columnHeader6});
+			this.listViewMointor.CheckBoxes = true;
 			this.listViewMointor.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.listViewMointor.GridLines = true;
 			this.listViewMointor.Location = new System.Drawing.Point(0, 0);
