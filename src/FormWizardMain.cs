@@ -39,7 +39,16 @@ namespace AdamOPC
             StatusLabelInfo = i_StatusLabelInfo;
             m_WD = new WizardData();
             this.Text = UtInfo.Product + " Wizard";
+        }
+
+        /// <summary>
+        /// The first page is embedded when the dialog is shown: under Mono, ShowDialog disables
+        /// every form opened before it, embedded pages included.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
             ShowStep(Step_ActiveForm.fChooseType, new FormChooseType(ref m_WD));
+            base.OnLoad(e);
         }
 
         /// <summary>
