@@ -21,9 +21,9 @@ namespace AdamOPC
 		/// <summary>
 		/// Demo limits checked by CheckDemoFcn. Creation stops once a count reaches its value.
 		/// </summary>
-		private static int DEMO_NUM_DEVICE = 31;
-		private static int DEMO_NUM_FOLDER = 301;
-		private static int DEMO_NUM_DATAITEM = 501;
+		internal static int DEMO_NUM_DEVICE = 31;
+		internal static int DEMO_NUM_FOLDER = 301;
+		internal static int DEMO_NUM_DATAITEM = 501;
 		
 		private FormPorts				formPorts			= null;
 		private FormDevices				formDevices			= null;

@@ -11,14 +11,6 @@ namespace AdamOPC
 	/// </summary>
 	public class FormMultiplyItems : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// FormMain's demo limits (DEMO_NUM_*): without a key the copies may take the address space
-		/// up to this many devices, folders and data items.
-		/// </summary>
-		private static int DEMO_NUM_DEVICE = 31;
-		private static int DEMO_NUM_FOLDER = 301;
-		private static int DEMO_NUM_DATAITEM = 501;
-
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.TextBox txtBasicText;
 		private System.Windows.Forms.NumericUpDown numFirstNum;
@@ -322,7 +314,7 @@ namespace AdamOPC
 		/// <summary>
 		/// Counts the devices, folders and data items the copies add to the address space (the
 		/// selected node, with the sub-tree its contents, once per copy) and refuses going past
-		/// the demo limits. Other roots' nodes are not limited.
+		/// FormMain's demo limits. Other roots' nodes are not limited.
 		/// </summary>
 		private bool CheckDemoLimit()
 		{
@@ -334,9 +326,9 @@ namespace AdamOPC
 			int[] iCount = new int[3];
 			CountNodes(treeView.SelectedNode, iCount);
 			int iNum = (int)numNumItems.Value;
-			return m_compMDB.dataSet.Devices.Count + iNum * iCount[0] <= DEMO_NUM_DEVICE &&
-				m_compMDB.dataSet.Folders.Count + iNum * iCount[1] <= DEMO_NUM_FOLDER &&
-				m_compMDB.dataSet.DataItems.Count + m_compMDB.dataSet.DataItemsRoot.Count + iNum * iCount[2] <= DEMO_NUM_DATAITEM;
+			return m_compMDB.dataSet.Devices.Count + iNum * iCount[0] <= FormMain.DEMO_NUM_DEVICE &&
+				m_compMDB.dataSet.Folders.Count + iNum * iCount[1] <= FormMain.DEMO_NUM_FOLDER &&
+				m_compMDB.dataSet.DataItems.Count + m_compMDB.dataSet.DataItemsRoot.Count + iNum * iCount[2] <= FormMain.DEMO_NUM_DATAITEM;
 		}
 
 		private void CountNodes(TreeNode i_tNode, int[] io_iCount)
