@@ -14,6 +14,10 @@ namespace AdamOPC.Tests
         public readonly List<string> Captions = new List<string>();
         public DialogResult Answer;
         public Func<Form, bool> Which;
+        /// <summary>
+        /// Called first for each modal dialog, to fill or drive it as a user would.
+        /// </summary>
+        public Action<Form> Act;
 
         public DialogCloser(DialogResult answer = DialogResult.No, Func<Form, bool> which = null)
         {
@@ -23,10 +27,15 @@ namespace AdamOPC.Tests
             timer.Tick += delegate
             {
                 foreach (Form f in Open())
-                    if (f.Modal && f.Visible && Which(f))
+                    if (f.Modal && f.Visible)
                     {
-                        Captions.Add(f.Text);
-                        f.DialogResult = Answer;
+                        if (Act != null)
+                            Act(f);
+                        if (f.Visible && f.DialogResult == DialogResult.None && Which(f))
+                        {
+                            Captions.Add(f.Text);
+                            f.DialogResult = Answer;
+                        }
                     }
             };
             timer.Start();
