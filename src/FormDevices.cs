@@ -527,12 +527,19 @@ namespace AdamOPC
         /// </summary>
         internal static void NewIDs(CompMDB i_compMDB, DataRow i_row)
         {
+            TakeIDs(i_compMDB, i_row);
+            i_compMDB.UpdateData_IDSequences();
+        }
+        /// <summary>
+        /// As NewIDs, but leaves saving the counters to the caller.
+        /// </summary>
+        internal static void TakeIDs(CompMDB i_compMDB, DataRow i_row)
+        {
             string strTable = i_row.Table.TableName;
             i_row["ID"] = i_compMDB.GetSequenceNum(strTable);
             i_compMDB.AddSequenceNum(strTable);
             i_row["Sequence"] = i_compMDB.GetSequenceNum("$" + strTable);
             i_compMDB.AddSequenceNum("$" + strTable);
-            i_compMDB.UpdateData_IDSequences();
         }
         /// <summary>
         /// Turns a bold placeholder into the node of the saved row: its name, regular font, the

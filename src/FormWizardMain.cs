@@ -178,7 +178,7 @@ namespace AdamOPC
             }
 
             DataSetTCP.DevicesRow dRow = m_compMDB.dataSet.Devices.NewDevicesRow();
-            SetIDSequence(dRow, "Devices");
+            FormDevices.TakeIDs(m_compMDB, dRow);
             dRow.ParentID = (int)tRoot.Tag;
             dRow.Name = m_WD.m_strDvzName;
             dRow.Type = (int)m_WD.AdamDeviceType;
@@ -209,7 +209,7 @@ namespace AdamOPC
                 if (bRack && (tParent == tDevice || tParent.Text != item.Text))
                 {
                     DataSetTCP.FoldersRow fRow = m_compMDB.dataSet.Folders.NewFoldersRow();
-                    SetIDSequence(fRow, "Folders");
+                    FormDevices.TakeIDs(m_compMDB, fRow);
                     fRow.ParentID = dRow.ID;
                     fRow.SetRecursiveParentIDNull();
                     fRow.Name = item.Text;
@@ -224,7 +224,7 @@ namespace AdamOPC
 
                 object conversion = (item.SubItems.Count > iCol + 4) ? ConversionID(item.SubItems[iCol + 4].Text) : null;
                 DataRow iRow = tabItems.NewRow();
-                SetIDSequence(iRow, tabItems.TableName);
+                FormDevices.TakeIDs(m_compMDB, iRow);
                 iRow["ParentID"] = tParent.Tag;
                 iRow["Name"] = item.SubItems[iCol].Text;
                 iRow["LocationType"] = Array.IndexOf(CompMDB.LocationTypes, item.SubItems[iCol + 1].Text);
@@ -249,18 +249,6 @@ namespace AdamOPC
             }
             MessageBox.Show("Failed to add new device.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
-        }
-
-        /// <summary>
-        /// Takes the row's ID and Sequence from the table's IDSequences counters "T" and "$T" and
-        /// advances both.
-        /// </summary>
-        private void SetIDSequence(DataRow i_row, string i_strTable)
-        {
-            i_row["ID"] = m_compMDB.GetSequenceNum(i_strTable);
-            m_compMDB.AddSequenceNum(i_strTable);
-            i_row["Sequence"] = m_compMDB.GetSequenceNum("$" + i_strTable);
-            m_compMDB.AddSequenceNum("$" + i_strTable);
         }
 
         /// <summary>
