@@ -201,7 +201,7 @@ namespace AdamOPC
         {
             if (this.txtName.Text.Length == 0)
             {
-                string text = "Can't update Conversions '\\\\" + this.treeView.SelectedNode.Parent.FullPath + "\\<empty>'. Value in field 'Name' is require.";
+                string text = "Can't update DigitalAlarmDefinitions '\\\\" + this.treeView.SelectedNode.Parent.FullPath + "\\<empty>'. Value in field 'Name' is require.";
                 string caption = "Error";
                 MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;

@@ -165,7 +165,7 @@ namespace AdamOPC
             // 
             // txtStartAddr
             // 
-            this.txtStartAddr.Location = new System.Drawing.Point(110, 49);
+            this.txtStartAddr.Location = new System.Drawing.Point(287, 49);
             this.txtStartAddr.MaxLength = 5;
             this.txtStartAddr.Name = "txtStartAddr";
             this.txtStartAddr.Size = new System.Drawing.Size(87, 22);

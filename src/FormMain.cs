@@ -2339,10 +2339,9 @@ namespace AdamOPC
 		private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			this.listView.Focus();
-			// End followed by Shift+Home selects every row from last to first. The list must have
-			// focus for SendKeys to reach it.
-			SendKeys.Send("{END}");
-			SendKeys.Send("+{HOME}");
+			// Every row is selected; the list has the focus so the selection shows.
+			foreach (ListViewItem item in this.listView.Items)
+				item.Selected = true;
 
 		}
 

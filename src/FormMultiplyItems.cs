@@ -268,6 +268,15 @@ namespace AdamOPC
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			// Under Mono a number box can miss the first digit typed into it and keep its old
+			// Value, so each box takes the number its text shows, within the box's range; text
+			// that is no number leaves the Value as it is.
+			foreach (NumericUpDown num in new NumericUpDown[] { numFirstNum, numNumPlace, numNumItems, numFirstAddr, numAddrIncrement })
+			{
+				decimal dValue;
+				if (decimal.TryParse(num.Text, out dValue))
+					num.Value = Math.Min(num.Maximum, Math.Max(num.Minimum, dValue));
+			}
 			if (!CheckInputName())
 				return;
 			if (!m_bWithKey && !CheckDemoLimit())

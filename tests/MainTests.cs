@@ -277,7 +277,7 @@ namespace AdamOPC.Tests
             Assert.Single(Tree.Nodes[1].Nodes.Each());
 
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0].Nodes[0];
-            List.Items[0].Selected = true;
+            Click("selectAllToolStripMenuItem");
             Click("deleteToolStripMenuItem1");
             Assert.Equal(0, TestDb.Reopen(Db).dataSet.DataItems.Count);
             Assert.Empty(Tree.Nodes[0].Nodes[0].Nodes[0].Nodes);

@@ -30,18 +30,19 @@ namespace AdamOPC.Tests
         }
 
         /// <summary>
-        /// Asks as FormMain.MultiplyProcess does and, on OK, multiplies the selected node.
+        /// Asks as FormMain.MultiplyProcess does, with the numbers typed, and on OK multiplies the
+        /// selected node.
         /// </summary>
         private DialogResult Multiply(TreeNode selected, string text, int first, int place, int num, int addr, int step, bool withKey = true)
         {
             host.Tree.SelectedNode = selected;
             FormMultiplyItems ask = new FormMultiplyItems(ref db, ref host.Tree, ref host.Status, ref data, withKey);
             TestDb.Field<TextBox>(ask, "txtBasicText").Text = text;
-            TestDb.Field<NumericUpDown>(ask, "numFirstNum").Value = first;
-            TestDb.Field<NumericUpDown>(ask, "numNumPlace").Value = place;
-            TestDb.Field<NumericUpDown>(ask, "numNumItems").Value = num;
-            TestDb.Field<NumericUpDown>(ask, "numFirstAddr").Value = addr;
-            TestDb.Field<NumericUpDown>(ask, "numAddrIncrement").Value = step;
+            TestDb.Field<NumericUpDown>(ask, "numFirstNum").Text = first.ToString();
+            TestDb.Field<NumericUpDown>(ask, "numNumPlace").Text = place.ToString();
+            TestDb.Field<NumericUpDown>(ask, "numNumItems").Text = num.ToString();
+            TestDb.Field<NumericUpDown>(ask, "numFirstAddr").Text = addr.ToString();
+            TestDb.Field<NumericUpDown>(ask, "numAddrIncrement").Text = step.ToString();
             using (new DialogCloser(DialogResult.OK))
                 TestDb.Call(ask, "btnOK_Click", null, null);
             if (ask.DialogResult == DialogResult.OK)
