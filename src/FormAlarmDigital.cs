@@ -669,10 +669,10 @@ namespace AdamOPC
             {
                 Advantech.CompOPC.DataSetTCP.DigitalAlarmDefinitionsRow row = (Advantech.CompOPC.DataSetTCP.DigitalAlarmDefinitionsRow) rows[0];
                 this.txtName.Text = row.Name;
-                // This converts seconds back to milliseconds and truncates to int, so 0.0505 s
-                // reads as 50. A stored value outside the control's Minimum/Maximum makes the
-                // Value setter throw.
-                this.numUD_UpdateRate.Value = (int) (row.UpdateRate * 1000.0);
+                // This converts seconds back to milliseconds, rounded to the nearest one, so
+                // 1.001 s reads as 1001. A stored value outside the control's Minimum/Maximum
+                // makes the Value setter throw.
+                this.numUD_UpdateRate.Value = (int) Math.Round(row.UpdateRate * 1000.0);
                 this.chbxEnable.Checked = row.Enable;
                 if (row.AlarmValue)
                 {

@@ -658,7 +658,7 @@ namespace AdamOPC
                 this.txtLoLo.Text = row.LoLoValue.ToString();
                 // Seconds back to milliseconds. A stored value outside the control's range makes
                 // the Value setter throw.
-                this.numUD_UpdateRate.Value = (int) (row.UpdateRate * 1000.0);
+                this.numUD_UpdateRate.Value = (int) Math.Round(row.UpdateRate * 1000.0);
                 this.chbxEnable.Checked = row.Enable;
                 this.txtMessageBody.Text = row.MessageBody;
                 this.numUD_Severity.Value = (decimal) row.Severity;

@@ -570,12 +570,12 @@ namespace AdamOPC
                     this.radioClampNone.Checked = true;
                 }
 
-                this.txtHighEU.Text = dataRow.HighEU.ToString("F");
-                this.txtLowEU.Text = dataRow.LowEU.ToString("F");
-                this.txtHighIR.Text = dataRow.HighIR.ToString("F");
-                this.txtLowIR.Text = dataRow.LowIR.ToString("F");
-                this.txtHighClamp.Text = dataRow.HighClamp.ToString("F");
-                this.txtLowClamp.Text = dataRow.LowClamp.ToString("F");
+                this.txtHighEU.Text = dataRow.HighEU.ToString();
+                this.txtLowEU.Text = dataRow.LowEU.ToString();
+                this.txtHighIR.Text = dataRow.HighIR.ToString();
+                this.txtLowIR.Text = dataRow.LowIR.ToString();
+                this.txtHighClamp.Text = dataRow.HighClamp.ToString();
+                this.txtLowClamp.Text = dataRow.LowClamp.ToString();
             }
             else
             {

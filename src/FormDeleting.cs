@@ -310,8 +310,8 @@ namespace AdamOPC
 
             if (m_cntDel < this.listView.SelectedItems.Count)
             {
-                // The counter advances whether or not DeleteOne succeeds, and Finish reports it as
-                // the number deleted.
+                // The counter advances past each item handled; a failed one is taken back below, so
+                // Finish reports the number deleted.
                 this.DeleteProcessSingle(m_cntDel++);
                 timer1.Enabled = true;
                 return;
@@ -330,6 +330,9 @@ namespace AdamOPC
                         "Failed to delete " + this.listView.SelectedItems[i].Text + ". Can not set the configuration of database!";
                 string title = "Error";
                 MessageBox.Show(msg, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // Unselected, so the next item takes its index and Finish keeps its node.
+                this.listView.SelectedItems[i].Selected = false;
+                m_cntDel--;
                 return;
             }
             // Windows Forms timer ticks run on the UI thread, so Invoke runs the update right away
@@ -342,6 +345,7 @@ namespace AdamOPC
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            timer1.Enabled = false;
             Finish();            
         }
 
@@ -350,9 +354,13 @@ namespace AdamOPC
             string msg;
             string title;
 
-            // Only the table for the first selected item's icon and parent is saved, so a
-            // selection is expected to hold a single kind of entry.
-            if (!this.DeleteOneSucceed(this.listView.SelectedItems[0].ImageIndex, this.treeView.SelectedNode.ImageIndex))
+            // The table of each kind among the deleted items is saved, the last kind first, so the
+            // data items listed after the folders are saved before the folders' save reloads them.
+            bool bSaved = true;
+            for (int i = m_cntDel - 1; i >= 0; i--)
+                if (i == 0 || this.listView.SelectedItems[i].ImageIndex != this.listView.SelectedItems[i - 1].ImageIndex)
+                    bSaved &= this.DeleteOneSucceed(this.listView.SelectedItems[i].ImageIndex, this.treeView.SelectedNode.ImageIndex);
+            if (!bSaved)
             {
                 // If the save fails, the tree is left untouched and the form closes without the
                 // success message.
@@ -368,7 +376,7 @@ namespace AdamOPC
             // Suspends tree redraw while several nodes are removed.
             this.treeView.BeginUpdate();
 
-            for (int i = 0; i < this.listView.SelectedItems.Count; i++)
+            for (int i = 0; i < m_cntDel; i++)
             {
                 // A node matches only when both the ID in Tag and the icon agree, since IDs from
                 // different tables can be equal.

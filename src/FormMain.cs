@@ -730,8 +730,8 @@ namespace AdamOPC
 			this.StatusLabelInfo.Text	= "Ready";
 
 			// When the node kind changes, the list is cleared (columns included) and every editor
-			// is closed. For the same kind, the columns stay and the existing editor is moved to
-			// the new record with SetCurrencyManagerPos.
+			// is closed. For the same kind, the columns stay (a collection root sets its own again)
+			// and the existing editor is moved to the new record with SetCurrencyManagerPos.
 			if(e.ImageIndex != m_preTreeNodeImageIndex)	// clear all forms
 			{
 				this.listView.Clear();
@@ -747,6 +747,7 @@ namespace AdamOPC
 				this.splitContainerUD.Panel2Collapsed = true;
 
 				DataSetTCP.DevicesDataTable	dt			= m_compMDB.dataSet.Devices;
+				this.listView.Columns.Clear();
 				this.listView.Columns.Add("Name", m_ListColumnLen);
 				this.listView.Columns.Add("Simulate", m_ListColumnLen);
 				this.listView.Columns.Add("IP", m_ListColumnLen); 
@@ -1018,6 +1019,7 @@ namespace AdamOPC
                 this.splitContainerUD.Panel2Collapsed = true;
 
                 DataSetTCP.ConversionsDataTable conversionsDataTable = m_compMDB.dataSet.Conversions;      
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
 				this.listView.Columns.Add("Type", m_ListColumnLen); 
 				this.listView.Columns.Add("Low EU", m_ListColumnLen);
@@ -1070,6 +1072,7 @@ namespace AdamOPC
                 this.splitContainerUD.Panel2Collapsed = true;
 
                 DataSetTCP.SimulationSignalsDataTable simulationSignalsDataTable = m_compMDB.dataSet.SimulationSignals;      
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen);
 				this.listView.Columns.Add("Type", m_ListColumnLen); 
 				this.listView.Columns.Add("Amplitude", m_ListColumnLen);
@@ -1119,6 +1122,7 @@ namespace AdamOPC
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
 
+                this.listView.Columns.Clear();
                 this.listView.Columns.Add("Name", m_ListColumnLen * 3);
                 DataSetTCP.Template1FoldersRootDataTable template1FolderDataTable = m_compMDB.dataSet.Template1FoldersRoot;
                 DataSetTCP.Template2FoldersRootDataTable template2FolderDataTable = m_compMDB.dataSet.Template2FoldersRoot;      
@@ -1545,6 +1549,7 @@ namespace AdamOPC
 				// The column order must match the SubItems order below: coil writes, register
 				// writes, coil reads, holding register reads, input register reads, input status
 				// reads, then the two swap flags.
+				this.listView.Columns.Clear();
 				this.listView.Columns.Add("Name", m_ListColumnLen);
 				this.listView.Columns.Add("Write 0xxxx Max", m_ListColumnLen); 
 				this.listView.Columns.Add("Write 4xxxx Max", m_ListColumnLen);
@@ -1580,6 +1585,7 @@ namespace AdamOPC
 
                 DataSetTCP.LimitAlarmDefinitionsDataTable alarmDefinitionsLimitDataTable	= m_compMDB.dataSet.LimitAlarmDefinitions;
 				DataSetTCP.DigitalAlarmDefinitionsDataTable alarmDefinitionsDigitalDataTable = m_compMDB.dataSet.DigitalAlarmDefinitions;
+				this.listView.Columns.Clear();
 				this.listView.Columns.Add("Name", m_ListColumnLen);
 				this.listView.Columns.Add("HiHi Val.", m_ListColumnLen); 
 				this.listView.Columns.Add("Hi Val.", m_ListColumnLen);
@@ -2146,9 +2152,10 @@ namespace AdamOPC
 
 		private void treeView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
-			if(e.KeyValue == 46)	// delete
+			if(e.KeyValue == 46 && treeView.SelectedNode != null)	// delete
 			{
-				// Key code 46 is Keys.Delete. Top-level roots are never deleted from the keyboard.
+				// Key code 46 is Keys.Delete. Top-level roots are never deleted from the keyboard,
+				// nor anything while the tree is empty.
 				if( (treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.address) &&
 					(treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.conversionRoot) &&
 					(treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.deviceParamRoot) &&

@@ -17,6 +17,7 @@ namespace AdamOPC.Tests
             form.Focus_txtName();
             TestDb.Field<TextBox>(form, "txtName").Text = "Scale";
             TestDb.Field<TextBox>(form, "txtHighEU").Text = "50";
+            TestDb.Field<TextBox>(form, "txtLowEU").Text = "0.125";
             TestDb.Call(form, "btnApply_Click", null, null);
 
             DataSetTCP.ConversionsRow row = db.dataSet.Conversions.FindByID(1);
@@ -32,6 +33,7 @@ namespace AdamOPC.Tests
             TestDb.Call(form, "btnApply_Click", null, null);
             CompMDB again = TestDb.Reopen(db);
             Assert.Equal("Scale2", again.dataSet.Conversions.FindByID(1).Name);
+            Assert.Equal(0.125, again.dataSet.Conversions.FindByID(1).LowEU);
             Assert.Equal(2, again.GetSequenceNum("Conversions"));
             Assert.Equal("Scale2", node.Text);
             form.Close();

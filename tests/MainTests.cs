@@ -282,11 +282,45 @@ namespace AdamOPC.Tests
             Assert.Equal(0, TestDb.Reopen(Db).dataSet.DataItems.Count);
             Assert.Empty(Tree.Nodes[0].Nodes[0].Nodes[0].Nodes);
 
+            // The device's list holds a folder and an item: each one's table is saved.
             Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
-            Click("deleteToolStripMenuItem");
+            Click("selectAllToolStripMenuItem");
+            Click("deleteToolStripMenuItem1");
             CompMDB again = TestDb.Reopen(Db);
-            Assert.Equal(new int[] { 0, 0, 0 }, new int[] { again.dataSet.Devices.Count, again.dataSet.Folders.Count, again.dataSet.DataItemsRoot.Count });
+            Assert.Equal(new int[] { 0, 0 }, new int[] { again.dataSet.Folders.Count, again.dataSet.DataItemsRoot.Count });
+            Assert.Empty(Tree.Nodes[0].Nodes[0].Nodes);
+
+            Click("deleteToolStripMenuItem");
+            Assert.Equal(0, TestDb.Reopen(Db).dataSet.Devices.Count);
             Assert.Empty(Tree.Nodes[0].Nodes);
+        }
+
+        [Fact]
+        public void DeleteKeyOnTheEmptyTreeOfAMissingDatabaseDoesNothing()
+        {
+            Start(db => File.Delete(db.PathDatabase));
+            Assert.Empty(Tree.Nodes);
+            TestDb.Call(main, "treeView_PreviewKeyDown", Tree, new PreviewKeyDownEventArgs(Keys.Delete));
+            Assert.Empty(closer.Captions);
+        }
+
+        [Fact]
+        public void CancelledDeletionKeepsTheItemsNotReached()
+        {
+            Start(Plant);
+            Tree.SelectedNode = Tree.Nodes[0].Nodes[0];
+            Click("selectAllToolStripMenuItem");
+            CompMDB db = Db;
+            TreeView tree = Tree;
+            ListView list = List;
+            ToolStripStatusLabel status = TestDb.Field<ToolStripStatusLabel>(main, "StatusLabelInfo");
+            FormDeleting deleting = new FormDeleting(ref db, ref tree, ref status, ref list);
+            deleting.Show();
+            TestDb.Call(deleting, "timer1_Tick", null, EventArgs.Empty);
+            TestDb.Call(deleting, "btnCancel_Click", null, EventArgs.Empty);
+            CompMDB again = TestDb.Reopen(Db);
+            Assert.Equal(new int[] { 0, 1 }, new int[] { again.dataSet.Folders.Count, again.dataSet.DataItemsRoot.Count });
+            Assert.Equal(new string[] { "AI0" }, Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
         }
 
         [Fact]

@@ -185,14 +185,14 @@ namespace AdamOPC.FormWizard
 					listViewInfo.Items[i+m].SubItems.Add("4X");
 					listViewInfo.Items[i+m].SubItems.Add("UDINT");
 					listViewInfo.Items[i+m].SubItems.Add(iLocationValue.ToString());
-					if (m_WD.m_IdxConv4k[i] == 0)
+					if (m_WD.m_IdxConv4k[i+m] == 0)
 					{	//--- Note - CNT maps in 4X area too
 						listViewInfo.Items[i+m].SubItems.Add(@"<Not Assigned>");
 					}
 					else
 					{
 						listViewInfo.Items[i+m].SubItems.Add(
-							treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i]-1].Text);
+							treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
 					}
 				}
 		
