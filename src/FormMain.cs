@@ -2367,6 +2367,9 @@ namespace AdamOPC
 			{
                 this.Update();
                 this.Cursor = Cursors.WaitCursor;
+                // The editors close first, so an unsaved new entry is saved, if the user says so,
+                // into the database it was made in.
+                this.ReleaseAllFormResource();
                 // The tree is cleared and rebuilt only when the connection succeeds. On failure,
                 // the previously loaded database stays in the tree.
                 if (m_compMDB.SetConnection(openFileDialog.FileName, UtInfo.DataBaseGUID, UtInfo.ServerGUID, UtInfo.DatabasePassword) == true)
@@ -2493,6 +2496,9 @@ namespace AdamOPC
                         try
                         {
                             this.Update();
+                            // As in OpenFile, before the blank database replaces the edited one.
+                            if (bIsNew)
+                                this.ReleaseAllFormResource();
                             File.Copy(strSourcePath, strDestPath, true);
                             this.Cursor = Cursors.WaitCursor;
                             if (m_compMDB.SetConnection(strDestPath, UtInfo.DataBaseGUID, UtInfo.ServerGUID, UtInfo.DatabasePassword) == true)

@@ -150,12 +150,18 @@ namespace AdamOPC.Tests
         {
             Start(Plant);
             string strNew = TestDb.NewFile() + ".new.mdb", strCopy = TestDb.NewFile() + ".copy.mdb";
+            // A new conversion still unsaved is asked about, and saved, before the file changes.
+            Tree.SelectedNode = Tree.Nodes[1];
+            Click("conversionToolStripMenuItem");
+            TestDb.Field<TextBox>(Editor, "txtName").Text = "Offset";
             Click("newToolStripMenuItem1", FileDialog(strNew));
             Assert.Equal(strNew, Db.PathDatabase);
             Assert.Empty(Tree.Nodes[0].Nodes);
+            Assert.Empty(TestDb.Reopen(Db).dataSet.Conversions);
 
             Click("openToolStripMenuItem", FileDialog(m_strActive));
             Assert.Equal("Dev1", Tree.Nodes[0].Nodes[0].Text);
+            Assert.Equal(new string[] { "Scale", "Offset" }, Tree.Nodes[1].Nodes.Each().Select(n => n.Text).ToArray());
 
             Click("saveAsToolStripMenuItem", FileDialog(strCopy));
             Assert.Equal(strCopy, Db.PathDatabase);
