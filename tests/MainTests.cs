@@ -255,6 +255,8 @@ namespace AdamOPC.Tests
                 Click((string)kind[1]);
                 Assert.IsType((Type)kind[2], Editor);
                 TestDb.Call(Editor, "btnApply_Click", null, null);
+                // Applied again, the saved entry takes the path that edits it.
+                TestDb.Call(Editor, "btnApply_Click", null, null);
                 Assert.Equal(iCount + 1, parent.Nodes.Count);
                 Assert.Contains(parent.Nodes.Each(), n => n.ImageIndex == (int)kind[3] && n.Tag is int);
             }
@@ -270,6 +272,7 @@ namespace AdamOPC.Tests
                 again.dataSet.DataItemsRoot.Count, again.dataSet.Conversions.Count, again.dataSet.DeviceParameters.Count,
                 again.dataSet.SimulationSignals.Count, again.dataSet.LimitAlarmDefinitions.Count, again.dataSet.DigitalAlarmDefinitions.Count,
                 again.dataSet.Template1FoldersRoot.Count, again.dataSet.Template2FoldersRoot.Count, again.dataSet.Template1Folders.Count });
+            Assert.Equal(new int[] { 3, 3 }, new int[] { again.GetSequenceNum("$DigitalAlarmDefinitions"), again.GetSequenceNum("$SimulationSignals") });
         }
 
         [Fact]
