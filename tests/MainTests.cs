@@ -329,7 +329,7 @@ namespace AdamOPC.Tests
             TestDb.Call(deleting, "btnCancel_Click", null, EventArgs.Empty);
             CompMDB again = TestDb.Reopen(Db);
             Assert.Equal(new int[] { 0, 1 }, new int[] { again.dataSet.Folders.Count, again.dataSet.DataItemsRoot.Count });
-            Assert.Equal(new string[] { "AI0" }, Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.Equal(new string[] { "AI0" }, Tree.Nodes[0].Nodes[0].Nodes.Each().Select(n => n.Text).ToArray());
         }
 
         [Fact]
