@@ -143,26 +143,26 @@ namespace AdamOPC
                     }
                     else
                     {
-                        string str3 = "Failed to apply setting.";
-                        string str4 = "Error";
-                        MessageBox.Show(str3, str4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        string text = "Failed to apply setting.";
+                        string caption = "Error";
+                        MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
                 else
                 {
-                    string str5 = "Failed to apply setting. Can not get the information of database!";
-                    string str6 = "Error";
-                    MessageBox.Show(str5, str6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string text = "Failed to apply setting. Can not get the information of database!";
+                    string caption = "Error";
+                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
             }
             catch (Exception exception)
             {
-                string text2 = exception.Message;
-                string str8 = "Error";
-                MessageBox.Show(text2, str8, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string text = exception.Message;
+                string caption = "Error";
+                MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -328,7 +328,7 @@ namespace AdamOPC
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(FormAlarmDigital));
-            System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labName = new System.Windows.Forms.Label();
             this.btnReset = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -354,22 +354,22 @@ namespace AdamOPC
             this.panelDigital.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize) this.numUD_Severity).BeginInit();
             base.SuspendLayout();
-            label.AutoSize = true;
-            label.Location = new System.Drawing.Point(0x38, 0x15);
-            label.Name = "labName";
-            label.Size = new System.Drawing.Size(0x23, 12);
-            label.TabIndex = 0x38;
-            label.Text = "Name:";
+            labName.AutoSize = true;
+            labName.Location = new System.Drawing.Point(56, 21);
+            labName.Name = "labName";
+            labName.Size = new System.Drawing.Size(35, 12);
+            labName.TabIndex = 56;
+            labName.Text = "Name:";
             this.btnReset.Location = new System.Drawing.Point(460, 12);
             this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(0x58, 30);
-            this.btnReset.TabIndex = 0x3b;
+            this.btnReset.Size = new System.Drawing.Size(88, 30);
+            this.btnReset.TabIndex = 59;
             this.btnReset.Text = "Reset";
             this.btnReset.UseVisualStyleBackColor = true;
             this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
             this.btnApply.Location = new System.Drawing.Point(460, 60);
             this.btnApply.Name = "btnApply";
-            this.btnApply.Size = new System.Drawing.Size(0x58, 30);
+            this.btnApply.Size = new System.Drawing.Size(88, 30);
             this.btnApply.TabIndex = 60;
             this.btnApply.Text = "Apply";
             this.btnApply.UseVisualStyleBackColor = true;
@@ -377,42 +377,36 @@ namespace AdamOPC
             this.pictureBox1.Image = (Image) manager.GetObject("pictureBox1.Image");
             this.pictureBox1.Location = new System.Drawing.Point(15, 12);
             this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(0x23, 0x2a);
-            this.pictureBox1.TabIndex = 0x3a;
+            this.pictureBox1.Size = new System.Drawing.Size(35, 42);
+            this.pictureBox1.TabIndex = 58;
             this.pictureBox1.TabStop = false;
-            this.txtName.Location = new System.Drawing.Point(110, 0x12);
+            this.txtName.Location = new System.Drawing.Point(110, 18);
             this.txtName.MaxLength = 50;
             this.txtName.Name = "txtName";
-            this.txtName.Size = new System.Drawing.Size(300, 0x16);
-            this.txtName.TabIndex = 0x39;
+            this.txtName.Size = new System.Drawing.Size(300, 22);
+            this.txtName.TabIndex = 57;
             this.txtName.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);
             this.txtName.TextChanged += new EventHandler(this.txt_TextChanged);
             this.labUpdateRate.AutoSize = true;
-            this.labUpdateRate.Location = new System.Drawing.Point(13, 0x45);
+            this.labUpdateRate.Location = new System.Drawing.Point(13, 69);
             this.labUpdateRate.Name = "labUpdateRate";
-            this.labUpdateRate.Size = new System.Drawing.Size(0x52, 12);
-            this.labUpdateRate.TabIndex = 0x3d;
+            this.labUpdateRate.Size = new System.Drawing.Size(82, 12);
+            this.labUpdateRate.TabIndex = 61;
             this.labUpdateRate.Text = "Update rate(ms):";
-            this.numUD_UpdateRate.Location = new System.Drawing.Point(110, 0x43);
-            int[] bits = new int[4];
-            bits[0] = 0x5f5e100;
-            this.numUD_UpdateRate.Maximum = new decimal(bits);
-            int[] numArray4 = new int[4];
-            numArray4[0] = 50;
-            this.numUD_UpdateRate.Minimum = new decimal(numArray4);
+            this.numUD_UpdateRate.Location = new System.Drawing.Point(110, 67);
+            this.numUD_UpdateRate.Maximum = new decimal(new int[] { 100000000, 0, 0, 0 });
+            this.numUD_UpdateRate.Minimum = new decimal(new int[] { 50, 0, 0, 0 });
             this.numUD_UpdateRate.Name = "numUD_UpdateRate";
-            this.numUD_UpdateRate.Size = new System.Drawing.Size(0x6a, 0x16);
-            this.numUD_UpdateRate.TabIndex = 0x3e;
-            int[] numArray5 = new int[4];
-            numArray5[0] = 50;
-            this.numUD_UpdateRate.Value = new decimal(numArray5);
+            this.numUD_UpdateRate.Size = new System.Drawing.Size(106, 22);
+            this.numUD_UpdateRate.TabIndex = 62;
+            this.numUD_UpdateRate.Value = new decimal(new int[] { 50, 0, 0, 0 });
             this.numUD_UpdateRate.ValueChanged += new EventHandler(this.numUD_ValueChanged);
             this.gbxDigital.Controls.Add(this.panelDigital);
             this.gbxDigital.Controls.Add(this.chbxEnable);
-            this.gbxDigital.Location = new System.Drawing.Point(15, 0x5f);
+            this.gbxDigital.Location = new System.Drawing.Point(15, 95);
             this.gbxDigital.Name = "gbxDigital";
-            this.gbxDigital.Size = new System.Drawing.Size(0x18a, 0x98);
-            this.gbxDigital.TabIndex = 0x3f;
+            this.gbxDigital.Size = new System.Drawing.Size(394, 152);
+            this.gbxDigital.TabIndex = 63;
             this.gbxDigital.TabStop = false;
             this.gbxDigital.Text = "Digital alarm definition";
             this.panelDigital.Controls.Add(this.labValue);
@@ -425,72 +419,66 @@ namespace AdamOPC
             this.panelDigital.Controls.Add(this.chbxAck);
             this.panelDigital.Controls.Add(this.labSeverity);
             this.panelDigital.Controls.Add(this.labAck);
-            this.panelDigital.Location = new System.Drawing.Point(3, 0x2b);
+            this.panelDigital.Location = new System.Drawing.Point(3, 43);
             this.panelDigital.Name = "panelDigital";
-            this.panelDigital.Size = new System.Drawing.Size(0x181, 0x67);
-            this.panelDigital.TabIndex = 0x3f;
+            this.panelDigital.Size = new System.Drawing.Size(385, 103);
+            this.panelDigital.TabIndex = 63;
             this.labValue.AutoSize = true;
             this.labValue.Location = new System.Drawing.Point(1, 6);
             this.labValue.Name = "labValue";
-            this.labValue.Size = new System.Drawing.Size(0x23, 12);
-            this.labValue.TabIndex = 0x3d;
+            this.labValue.Size = new System.Drawing.Size(35, 12);
+            this.labValue.TabIndex = 61;
             this.labValue.Text = "Value:";
             this.cbxValue.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbxValue.FormattingEnabled = true;
-            this.cbxValue.Location = new System.Drawing.Point(1, 0x1f);
+            this.cbxValue.Location = new System.Drawing.Point(1, 31);
             this.cbxValue.Name = "cbxValue";
-            this.cbxValue.Size = new System.Drawing.Size(0x6b, 20);
-            this.cbxValue.TabIndex = 0x3e;
+            this.cbxValue.Size = new System.Drawing.Size(107, 20);
+            this.cbxValue.TabIndex = 62;
             this.cbxValue.SelectedIndexChanged += new EventHandler(this.cbx_SelectedIndexChanged);
             this.cbxValue.KeyPress += new KeyPressEventHandler(this.cbx_KeyPress);
-            this.txtReturnNormal.Location = new System.Drawing.Point(0x72, 0x47);
+            this.txtReturnNormal.Location = new System.Drawing.Point(114, 71);
             this.txtReturnNormal.MaxLength = 50;
             this.txtReturnNormal.Name = "txtReturnNormal";
-            this.txtReturnNormal.Size = new System.Drawing.Size(0xc9, 0x16);
-            this.txtReturnNormal.TabIndex = 0x39;
+            this.txtReturnNormal.Size = new System.Drawing.Size(201, 22);
+            this.txtReturnNormal.TabIndex = 57;
             this.txtReturnNormal.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);
             this.txtReturnNormal.TextChanged += new EventHandler(this.txt_TextChanged);
-            this.numUD_Severity.Location = new System.Drawing.Point(0xfc, 0x1d);
-            int[] numArray6 = new int[4];
-            numArray6[0] = 0x3e8;
-            this.numUD_Severity.Maximum = new decimal(numArray6);
-            int[] numArray7 = new int[4];
-            numArray7[0] = 1;
-            this.numUD_Severity.Minimum = new decimal(numArray7);
+            this.numUD_Severity.Location = new System.Drawing.Point(252, 29);
+            this.numUD_Severity.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
+            this.numUD_Severity.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numUD_Severity.Name = "numUD_Severity";
-            this.numUD_Severity.Size = new System.Drawing.Size(0x3f, 0x16);
-            this.numUD_Severity.TabIndex = 0x3e;
-            int[] numArray8 = new int[4];
-            numArray8[0] = 500;
-            this.numUD_Severity.Value = new decimal(numArray8);
+            this.numUD_Severity.Size = new System.Drawing.Size(63, 22);
+            this.numUD_Severity.TabIndex = 62;
+            this.numUD_Severity.Value = new decimal(new int[] { 500, 0, 0, 0 });
             this.numUD_Severity.ValueChanged += new EventHandler(this.numUD_ValueChanged);
             this.numUD_Severity.KeyPress += new KeyPressEventHandler(this.numUD_KeyPress);
-            this.txtMessageBody.Location = new System.Drawing.Point(0x72, 0x1f);
+            this.txtMessageBody.Location = new System.Drawing.Point(114, 31);
             this.txtMessageBody.MaxLength = 50;
             this.txtMessageBody.Name = "txtMessageBody";
-            this.txtMessageBody.Size = new System.Drawing.Size(0x80, 0x16);
-            this.txtMessageBody.TabIndex = 0x39;
+            this.txtMessageBody.Size = new System.Drawing.Size(128, 22);
+            this.txtMessageBody.TabIndex = 57;
             this.txtMessageBody.KeyPress += new KeyPressEventHandler(this.txt_KeyPress);
             this.txtMessageBody.TextChanged += new EventHandler(this.txt_TextChanged);
             this.chbxReturnNormal.AutoSize = true;
-            this.chbxReturnNormal.Location = new System.Drawing.Point(1, 0x49);
+            this.chbxReturnNormal.Location = new System.Drawing.Point(1, 73);
             this.chbxReturnNormal.Name = "chbxReturnNormal";
-            this.chbxReturnNormal.Size = new System.Drawing.Size(0x6b, 0x10);
+            this.chbxReturnNormal.Size = new System.Drawing.Size(107, 16);
             this.chbxReturnNormal.TabIndex = 0;
             this.chbxReturnNormal.Text = "Return to normal:";
             this.chbxReturnNormal.UseVisualStyleBackColor = true;
             this.chbxReturnNormal.CheckedChanged += new EventHandler(this.chbxReturnNormal_CheckedChanged);
             this.chbxReturnNormal.CheckStateChanged += new EventHandler(this.chbx_CheckStateChanged);
             this.labMessageBody.AutoSize = true;
-            this.labMessageBody.Location = new System.Drawing.Point(0x70, 6);
+            this.labMessageBody.Location = new System.Drawing.Point(112, 6);
             this.labMessageBody.Name = "labMessageBody";
-            this.labMessageBody.Size = new System.Drawing.Size(0x4a, 12);
-            this.labMessageBody.TabIndex = 0x3d;
+            this.labMessageBody.Size = new System.Drawing.Size(74, 12);
+            this.labMessageBody.TabIndex = 61;
             this.labMessageBody.Text = "Message body:";
             this.chbxAck.AutoSize = true;
-            this.chbxAck.Location = new System.Drawing.Point(330, 0x21);
+            this.chbxAck.Location = new System.Drawing.Point(330, 33);
             this.chbxAck.Name = "chbxAck";
-            this.chbxAck.Size = new System.Drawing.Size(0x21, 0x10);
+            this.chbxAck.Size = new System.Drawing.Size(33, 16);
             this.chbxAck.TabIndex = 0;
             this.chbxAck.Text = "   ";
             this.chbxAck.UseVisualStyleBackColor = true;
@@ -498,19 +486,19 @@ namespace AdamOPC
             this.labSeverity.AutoSize = true;
             this.labSeverity.Location = new System.Drawing.Point(250, 6);
             this.labSeverity.Name = "labSeverity";
-            this.labSeverity.Size = new System.Drawing.Size(0x2e, 12);
-            this.labSeverity.TabIndex = 0x3d;
+            this.labSeverity.Size = new System.Drawing.Size(46, 12);
+            this.labSeverity.TabIndex = 61;
             this.labSeverity.Text = "Severity:";
             this.labAck.AutoSize = true;
-            this.labAck.Location = new System.Drawing.Point(0x148, 6);
+            this.labAck.Location = new System.Drawing.Point(328, 6);
             this.labAck.Name = "labAck";
-            this.labAck.Size = new System.Drawing.Size(0x37, 12);
-            this.labAck.TabIndex = 0x3d;
+            this.labAck.Size = new System.Drawing.Size(55, 12);
+            this.labAck.TabIndex = 61;
             this.labAck.Text = "Req. Ack.:";
             this.chbxEnable.AutoSize = true;
-            this.chbxEnable.Location = new System.Drawing.Point(6, 0x15);
+            this.chbxEnable.Location = new System.Drawing.Point(6, 21);
             this.chbxEnable.Name = "chbxEnable";
-            this.chbxEnable.Size = new System.Drawing.Size(0x38, 0x10);
+            this.chbxEnable.Size = new System.Drawing.Size(56, 16);
             this.chbxEnable.TabIndex = 0;
             this.chbxEnable.Text = "Enable";
             this.chbxEnable.UseVisualStyleBackColor = true;
@@ -519,14 +507,14 @@ namespace AdamOPC
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
-            base.ClientSize = new System.Drawing.Size(0x238, 0x18c);
+            base.ClientSize = new System.Drawing.Size(568, 396);
             base.Controls.Add(this.gbxDigital);
             base.Controls.Add(this.numUD_UpdateRate);
             base.Controls.Add(this.labUpdateRate);
             base.Controls.Add(this.btnReset);
             base.Controls.Add(this.btnApply);
             base.Controls.Add(this.pictureBox1);
-            base.Controls.Add(label);
+            base.Controls.Add(labName);
             base.Controls.Add(this.txtName);
             base.FormBorderStyle = FormBorderStyle.None;
             base.Name = "FormAlarmDigital";
@@ -586,7 +574,7 @@ namespace AdamOPC
                         return false;
                     }
                 }
-                Advantech.CompOPC.DataSetTCP.IDSequencesDataTable iDSequences = this.m_compMDB.dataSet.IDSequences;
+                Advantech.CompOPC.DataSetTCP.IDSequencesDataTable idSequences = this.m_compMDB.dataSet.IDSequences;
                 Advantech.CompOPC.DataSetTCP.DigitalAlarmDefinitionsDataTable digitalAlarmDefinitions = this.m_compMDB.dataSet.DigitalAlarmDefinitions;
                 Advantech.CompOPC.DataSetTCP.DigitalAlarmDefinitionsRow row = digitalAlarmDefinitions.NewDigitalAlarmDefinitionsRow();
                 row.BeginEdit();
@@ -609,14 +597,14 @@ namespace AdamOPC
                 // The new ID is the counter's current value, and the counter then steps by one.
                 // For example, a counter at 12 gives ID 12 and is left at 13. The sequence number
                 // comes from a separate counter in the same way.
-                Advantech.CompOPC.DataSetTCP.IDSequencesRow row2 = iDSequences.FindBySeqName("DigitalAlarmDefinitions");
-                row.ID = row2.ID;
-                row2.ID++;
+                Advantech.CompOPC.DataSetTCP.IDSequencesRow idSequences_DigitalAlarmDefinitions = idSequences.FindBySeqName("DigitalAlarmDefinitions");
+                row.ID = idSequences_DigitalAlarmDefinitions.ID;
+                idSequences_DigitalAlarmDefinitions.ID++;
                 // New definitions are always placed under ParentID 1.
                 row.ParentID = 1;
-                Advantech.CompOPC.DataSetTCP.IDSequencesRow row3 = iDSequences.FindBySeqName("$DigitalAlarmDefinitions");
-                row.Sequence = row3.ID;
-                row3.ID++;
+                Advantech.CompOPC.DataSetTCP.IDSequencesRow idSequences_SeqDigitalAlarmDefinitions = idSequences.FindBySeqName("$DigitalAlarmDefinitions");
+                row.Sequence = idSequences_SeqDigitalAlarmDefinitions.ID;
+                idSequences_SeqDigitalAlarmDefinitions.ID++;
                 // The counters are saved here, before the row is added. If
                 // UpdateData_DigitalAlarmDefinitions then fails, the counters still stay advanced.
                 this.m_compMDB.UpdateData_IDSequences();
@@ -629,7 +617,7 @@ namespace AdamOPC
                     this.m_inTreeNode.Text = this.txtName.Text;
                     this.m_inTreeNode.NodeFont = new System.Drawing.Font(this.treeView.Font, FontStyle.Regular);
                     this.m_inTreeNode.ImageIndex = 36;
-                    this.m_inTreeNode.SelectedImageIndex = 0x24;
+                    this.m_inTreeNode.SelectedImageIndex = 36;
                     // The tree node's Tag carries the row ID. Both image indexes are 36.
                     this.m_inTreeNode.Tag = this.m_ID;
                     // This leaves new mode, so closing the form no longer removes the node. m_ID
@@ -639,18 +627,18 @@ namespace AdamOPC
                 }
                 else
                 {
-                    string str2 = "Failed to add new digitalAlarmDefinitions.";
-                    string str3 = "Error";
-                    MessageBox.Show(str2, str3, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string text = "Failed to add new digitalAlarmDefinitions.";
+                    string caption = "Error";
+                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
             }
             catch (Exception exception)
             {
-                string text2 = exception.Message;
-                string str5 = "Exception";
-                MessageBox.Show(text2, str5, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string text = exception.Message;
+                string caption = "Exception";
+                MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -685,7 +673,7 @@ namespace AdamOPC
                 this.txtMessageBody.Text = row.MessageBody;
                 // Severity must lie within the control's range, whose minimum is 1. Anything else
                 // throws here.
-                this.numUD_Severity.Value = (decimal) row.Severity;
+                this.numUD_Severity.Value = row.Severity;
                 this.chbxAck.Checked = row.AckRequired;
                 this.chbxReturnNormal.Checked = row.ReturnToNormalEnable;
                 this.txtReturnNormal.Text = row.ReturnToNormalMessageBody;

@@ -88,9 +88,9 @@ namespace AdamOPC
                 Advantech.CompOPC.DataSetTCP.LimitAlarmDefinitionsRow row = this.m_compMDB.dataSet.LimitAlarmDefinitions.FindByID(this.m_ID);
                 if (row == null)
                 {
-                    string str5 = "Failed to apply setting. Can not get the information of database!";
-                    string str6 = "Error";
-                    MessageBox.Show(str5, str6, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string text = "Failed to apply setting. Can not get the information of database!";
+                    string caption = "Error";
+                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 // An edited name only has to differ from other rows under the same ParentID.
@@ -113,18 +113,18 @@ namespace AdamOPC
                 }
                 else
                 {
-                    string str3 = "Failed to apply setting.";
-                    string str4 = "Error";
-                    MessageBox.Show(str3, str4, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string text = "Failed to apply setting.";
+                    string caption = "Error";
+                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
             }
             catch (Exception exception)
             {
-                string text2 = exception.Message;
-                string str8 = "Error";
-                MessageBox.Show(text2, str8, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string text = exception.Message;
+                string caption = "Error";
+                MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -324,7 +324,7 @@ namespace AdamOPC
         private void InitializeComponent()
         {
             ComponentResourceManager manager = new ComponentResourceManager(typeof(FormAlarmLimit));
-            System.Windows.Forms.Label label = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label labName = new System.Windows.Forms.Label();
             this.btnReset = new System.Windows.Forms.Button();
             this.btnApply = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -356,12 +356,12 @@ namespace AdamOPC
             this.panelLimit.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize) this.numUD_Severity).BeginInit();
             base.SuspendLayout();
-            label.AutoSize = true;
-            label.Location = new System.Drawing.Point(56, 21);
-            label.Name = "labName";
-            label.Size = new System.Drawing.Size(35, 12);
-            label.TabIndex = 56;
-            label.Text = "Name:";
+            labName.AutoSize = true;
+            labName.Location = new System.Drawing.Point(56, 21);
+            labName.Name = "labName";
+            labName.Size = new System.Drawing.Size(35, 12);
+            labName.TabIndex = 56;
+            labName.Text = "Name:";
             this.btnReset.Location = new System.Drawing.Point(460, 12);
             this.btnReset.Name = "btnReset";
             this.btnReset.Size = new System.Drawing.Size(88, 30);
@@ -557,7 +557,7 @@ namespace AdamOPC
             base.Controls.Add(this.btnReset);
             base.Controls.Add(this.btnApply);
             base.Controls.Add(this.pictureBox1);
-            base.Controls.Add(label);
+            base.Controls.Add(labName);
             base.Controls.Add(this.txtName);
             base.FormBorderStyle = FormBorderStyle.None;
             base.Name = "FormAlarmLimit";
@@ -628,18 +628,18 @@ namespace AdamOPC
                 }
                 else
                 {
-                    string str2 = "Failed to add new limitAlarmDefinitions.";
-                    string str3 = "Error";
-                    MessageBox.Show(str2, str3, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    string text = "Failed to add new limitAlarmDefinitions.";
+                    string caption = "Error";
+                    MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
             }
             catch (Exception exception)
             {
-                string text2 = exception.Message;
-                string str5 = "Exception";
-                MessageBox.Show(text2, str5, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string text = exception.Message;
+                string caption = "Exception";
+                MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
         }
@@ -661,7 +661,7 @@ namespace AdamOPC
                 this.numUD_UpdateRate.Value = (int) Math.Round(row.UpdateRate * 1000.0);
                 this.chbxEnable.Checked = row.Enable;
                 this.txtMessageBody.Text = row.MessageBody;
-                this.numUD_Severity.Value = (decimal) row.Severity;
+                this.numUD_Severity.Value = row.Severity;
                 this.chbxAck.Checked = row.AckRequired;
                 this.chbxReturnNormal.Checked = row.ReturnToNormalEnable;
                 this.txtReturnNormal.Text = row.ReturnToNormalMessageBody;
