@@ -616,9 +616,9 @@ namespace AdamOPC
                     this.m_ID = row.ID;
                     this.m_inTreeNode.Text = this.txtName.Text;
                     this.m_inTreeNode.NodeFont = new System.Drawing.Font(this.treeView.Font, FontStyle.Regular);
-                    this.m_inTreeNode.ImageIndex = 36;
-                    this.m_inTreeNode.SelectedImageIndex = 36;
-                    // The tree node's Tag carries the row ID. Both image indexes are 36.
+                    this.m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.alarmDigital;
+                    this.m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.alarmDigital;
+                    // The tree node's Tag carries the row ID.
                     this.m_inTreeNode.Tag = this.m_ID;
                     // This leaves new mode, so closing the form no longer removes the node. m_ID
                     // must already hold the real ID before RefreshConfiguration reloads the row.

@@ -1152,8 +1152,8 @@ namespace AdamOPC
                     m_inTreeNode.Text = this.txtName.Text;
                     m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular); ;
                     // set icon of node
-                    m_inTreeNode.ImageIndex = 11;
-                    m_inTreeNode.SelectedImageIndex = 11;
+                    m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.conversion;
+                    m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.conversion;
                     // The node's Tag carries the new row ID.
                     m_inTreeNode.Tag = m_ID; // set tag
 

@@ -456,8 +456,8 @@ namespace AdamOPC
 
                     m_inTreeNode.Text = txtName.Text;
                     m_inTreeNode.NodeFont = new System.Drawing.Font(treeView.Font, FontStyle.Regular);
-                    m_inTreeNode.ImageIndex = 32;
-                    m_inTreeNode.SelectedImageIndex = 32;
+                    m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.deviceParam;
+                    m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.deviceParam;
                     m_inTreeNode.Tag = m_ID;
                     // From here on, Apply, Enter and Reset take the edit path instead of inserting
                     // again.

@@ -629,7 +629,7 @@ namespace AdamOPC
                     // A new folder's name is compared with the texts of the sibling tree nodes
                     // rather than with the data set. Siblings with image index 23 are left out of
                     // the comparison.
-                    if (treeView.SelectedNode.Parent.Nodes[ii].ImageIndex != 23)
+                    if (treeView.SelectedNode.Parent.Nodes[ii].ImageIndex != (int)ImgList_TreeView.NewFolder)
                     {
                         if (txtName.Text == treeView.SelectedNode.Parent.Nodes[ii].Text)
                         {
@@ -702,7 +702,7 @@ namespace AdamOPC
                 // inside another folder therefore records that folder's ID as RecursiveParentID,
                 // taken from the parent node's Tag, which must hold an int. Otherwise the field is
                 // left null.
-                if (m_inTreeNode.Parent.ImageIndex == 4)
+                if (m_inTreeNode.Parent.ImageIndex == (int)TreeNodeImageIndex.folder)
                 {
                     fRow.RecursiveParentID = (int)m_inTreeNode.Parent.Tag;
                 }
@@ -720,8 +720,8 @@ namespace AdamOPC
                     m_ID = fRow.ID;
                     m_inTreeNode.Text = txtName.Text;
                     m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                    m_inTreeNode.ImageIndex = 4; // Folder image
-                    m_inTreeNode.SelectedImageIndex = 5;
+                    m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.folder; // Folder image
+                    m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.folderOpen;
                     m_inTreeNode.Tag = m_ID;
                     m_IsNew = false;
                     RefreshConfiguration();
@@ -752,7 +752,7 @@ namespace AdamOPC
         /// </summary>
         private int GetFolderParentID(TreeNode tNode)
         {
-            if (tNode.ImageIndex == 3)
+            if (tNode.ImageIndex == (int)TreeNodeImageIndex.device)
             {
                 return (int)tNode.Tag;
             }

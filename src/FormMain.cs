@@ -338,8 +338,8 @@ namespace AdamOPC
 				// treeViewAfterSelect uses this Tag of 1 as the ParentID filter for the device
 				// list.
 				childNode.Tag		= 1;
-				childNode.ImageIndex		= 2;
-				childNode.SelectedImageIndex= 2;
+				childNode.ImageIndex		= (int)TreeNodeImageIndex.address;
+				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.address;
 				this.treeView.Nodes.Add(childNode);
 				rootNode			= this.treeView.Nodes[0];
 	
@@ -741,7 +741,7 @@ namespace AdamOPC
 			// node's data items.
 			if(splitContainerMainMonitor.Panel2Collapsed == false)
 				MonitorStart();
-			if(e.ImageIndex == 2)   // Address Space
+			if(e.ImageIndex == (int)TreeNodeImageIndex.address)   // Address Space
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
 				this.splitContainerUD.Panel2Collapsed = true;
@@ -806,9 +806,9 @@ namespace AdamOPC
 					}// if
 				}// for
 			}
-			else if(e.ImageIndex == 1)
+			else if(e.ImageIndex == (int)ImgList_TreeView.Ports)
 			{}
-			else if(e.ImageIndex == 3)  // Device
+			else if(e.ImageIndex == (int)TreeNodeImageIndex.device)  // Device
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -908,7 +908,7 @@ namespace AdamOPC
                 UIclass.AdjustColumns(ref this.listView);
             }
 			else
-			if(e.ImageIndex == 4)   // Folder
+			if(e.ImageIndex == (int)TreeNodeImageIndex.folder)   // Folder
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -995,7 +995,7 @@ namespace AdamOPC
                 UIclass.AdjustColumns(ref this.listView);
             }
 			else
-            if (e.ImageIndex == 6 || e.ImageIndex == 8) // Dataitem
+            if (e.ImageIndex == (int)TreeNodeImageIndex.dataitem || e.ImageIndex == (int)ImgList_TreeView.DIOChOff) // Dataitem
 			{
 				this.splitContainerUD.Panel1Collapsed = true;
 				this.splitContainerUD.Panel2Collapsed = false;
@@ -1013,7 +1013,7 @@ namespace AdamOPC
 				}
 			}
 			else
-			if(e.ImageIndex == 10)  // Conversions
+			if(e.ImageIndex == (int)TreeNodeImageIndex.conversionRoot)  // Conversions
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
@@ -1048,7 +1048,7 @@ namespace AdamOPC
 				}// for
 			}
 			else
-			if(e.ImageIndex == 11)  // Conversion
+			if(e.ImageIndex == (int)TreeNodeImageIndex.conversion)  // Conversion
 			{
 				this.splitContainerUD.Panel1Collapsed = true;
 				this.splitContainerUD.Panel2Collapsed = false;
@@ -1066,7 +1066,7 @@ namespace AdamOPC
 				}
 			}
 			else
-			if(e.ImageIndex == 12)  // Simulation signals
+			if(e.ImageIndex == (int)TreeNodeImageIndex.simulationRoot)  // Simulation signals
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
@@ -1099,7 +1099,7 @@ namespace AdamOPC
 				}// for
 			}
 			else
-			if(e.ImageIndex == 13)  // Simulation Signal
+			if(e.ImageIndex == (int)TreeNodeImageIndex.simulation)  // Simulation Signal
 			{
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1117,7 +1117,7 @@ namespace AdamOPC
 				}
 			}
 			else
-			if(e.ImageIndex == 14)  // Templates root
+			if(e.ImageIndex == (int)TreeNodeImageIndex.templateRoot)  // Templates root
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = true;
@@ -1146,7 +1146,7 @@ namespace AdamOPC
 				}// for
 			}
 			else
-			if(e.ImageIndex == 15)  // Not Parameterized folders root
+			if(e.ImageIndex == (int)TreeNodeImageIndex.templateFloderRoot1)  // Not Parameterized folders root
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1207,7 +1207,7 @@ namespace AdamOPC
 				}
             }
 			else
-            if (e.ImageIndex == 16) // Parameterized folders root
+            if (e.ImageIndex == (int)TreeNodeImageIndex.templateFolderRoot2) // Parameterized folders root
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1272,7 +1272,7 @@ namespace AdamOPC
 				}
             }
 			else
-            if (e.ImageIndex == 17) // Not Parameterized template folder
+            if (e.ImageIndex == (int)TreeNodeImageIndex.templateFolder1) // Not Parameterized template folder
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1328,7 +1328,7 @@ namespace AdamOPC
 				}
             }
 			else
-            if (e.ImageIndex == 19) // Parameterized template folder
+            if (e.ImageIndex == (int)TreeNodeImageIndex.templateFolder2) // Parameterized template folder
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1386,7 +1386,7 @@ namespace AdamOPC
 				}
             }
 			else
-			if(e.ImageIndex == 21) // NewPort
+			if(e.ImageIndex == (int)ImgList_TreeView.NewPort) // NewPort
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1412,7 +1412,7 @@ namespace AdamOPC
 				formPorts.Focus_txtName();
 			}
 			else
-			if(e.ImageIndex == 22) // NewDevice
+			if(e.ImageIndex == (int)ImgList_TreeView.NewDevice) // NewDevice
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
 				this.splitContainerUD.Panel2Collapsed = false;
@@ -1436,7 +1436,7 @@ namespace AdamOPC
 				
 			}
 			else
-			if(e.ImageIndex == 23) // NewFolder
+			if(e.ImageIndex == (int)ImgList_TreeView.NewFolder) // NewFolder
 			{
 				this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1459,7 +1459,7 @@ namespace AdamOPC
 				formFolders.Focus_txtName();
 			}
 			else
-			if(e.ImageIndex == 24) // NewDataItem
+			if(e.ImageIndex == (int)ImgList_TreeView.NewDataItem) // NewDataItem
 			{
                 this.splitContainerUD.Panel1Collapsed = false;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1473,7 +1473,7 @@ namespace AdamOPC
 				formDataItems.Focus_txtName();
 			}
 			else
-			if(e.ImageIndex == 25) // NewConversion
+			if(e.ImageIndex == (int)ImgList_TreeView.NewConversion) // NewConversion
 			{
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1487,7 +1487,7 @@ namespace AdamOPC
 				formConversions.Focus_txtName();
             }
 			else
-			if(e.ImageIndex == 26) // NewSignal
+			if(e.ImageIndex == (int)ImgList_TreeView.NewSimulationSignal) // NewSignal
 			{
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1501,7 +1501,7 @@ namespace AdamOPC
 				formSimulations.Focus_txtName();
 			}
 			else
-			if(e.ImageIndex == 27 || e.ImageIndex == 28) // NewSimpleTemplate, NewParameterizedTemplate
+			if(e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Root) // NewSimpleTemplate, NewParameterizedTemplate
 			{
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1521,7 +1521,7 @@ namespace AdamOPC
 				formTemplateFoldersRoot.Focus_txtName();
 			}
 			else
-			if(e.ImageIndex == 29 || e.ImageIndex == 30) // NewFolder in simple or parameterized template
+			if(e.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder || e.ImageIndex == (int)ImgList_TreeView.NewTemplate2Folder) // NewFolder in simple or parameterized template
 			{
                 this.splitContainerUD.Panel1Collapsed = true;
                 this.splitContainerUD.Panel2Collapsed = false;
@@ -1793,31 +1793,31 @@ namespace AdamOPC
 			digitalAlarmDefinitionToolStripMenuItem.Visible				= false;
 			multiplyItemsToolStripMenuItem.Enabled						= true;
 			deleteToolStripMenuItem.Enabled								= true;
-			if(treeView.SelectedNode.ImageIndex == 2)
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.address)
 			{
 				deviceToolStripMenuItem.Visible			= true;
 				multiplyItemsToolStripMenuItem.Enabled	= false;
 				deleteToolStripMenuItem.Enabled			= false;
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 1)
+			if(treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.Ports)
 			{
 				deviceToolStripMenuItem.Visible			= true;
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 3)
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.device)
 			{
 				folderToolStripMenuItem.Visible			= true;			
 				dataItemToolStripMenuItem.Visible		= true;
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 4)
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.folder)
 			{
 				folderToolStripMenuItem.Visible			= true;			
 				dataItemToolStripMenuItem.Visible		= true;
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 10)
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.conversionRoot)
 			{
 				conversionToolStripMenuItem.Visible		= true;
 				multiplyItemsToolStripMenuItem.Enabled	= false;
@@ -1831,7 +1831,7 @@ namespace AdamOPC
 				deleteToolStripMenuItem.Enabled			= false;				
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 14)
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateRoot)
 			{
 				simpleTemplateFolderToolStripMenuItem.Visible		= true;
 				parameterizedTemplateFolderToolStripMenuItem.Visible= true;
@@ -1839,13 +1839,13 @@ namespace AdamOPC
 				deleteToolStripMenuItem.Enabled			= false;
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 15 || treeView.SelectedNode.ImageIndex == 17) // Simple template folder
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFloderRoot1 || treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFolder1) // Simple template folder
 			{
 				template1FolderToolStripMenuItem.Visible			= true;			
 				dataItemToolStripMenuItem.Visible					= true;	
 			}
 			else
-			if(treeView.SelectedNode.ImageIndex == 16 || treeView.SelectedNode.ImageIndex == 19) // Parameterized template root
+			if(treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFolderRoot2 || treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFolder2) // Parameterized template root
 			{
 				template2FolderToolStripMenuItem.Visible			= true;			
 				dataItemToolStripMenuItem.Visible					= true;
@@ -1882,23 +1882,23 @@ namespace AdamOPC
 			// The "new" image index is mapped to the saved kind it is grouped with: 23 (new
 			// folder) to 4 (folder), 29 and 30 to template folders 17 and 19, 37 (new alarm limit)
 			// to 35 (alarm limit), and 27 (new simple template) to 15.
-			if(i_imgIndex == 23 || i_imgIndex == 29 || i_imgIndex == 30 || i_imgIndex == 27 || i_imgIndex == 37)
+			if(i_imgIndex == (int)ImgList_TreeView.NewFolder || i_imgIndex == (int)ImgList_TreeView.NewTemplate1Folder || i_imgIndex == (int)ImgList_TreeView.NewTemplate2Folder || i_imgIndex == (int)ImgList_TreeView.NewTemplate1Root || i_imgIndex == (int)TreeNodeImageIndex.newAlarmLimit)
 			{
 				int n;
 				int i_imgIndex2;
-				if(i_imgIndex == 23)
-					i_imgIndex2 = 4;
+				if(i_imgIndex == (int)ImgList_TreeView.NewFolder)
+					i_imgIndex2 = (int)TreeNodeImageIndex.folder;
 				else
-				if(i_imgIndex == 29)
-					i_imgIndex2 = 17;
+				if(i_imgIndex == (int)ImgList_TreeView.NewTemplate1Folder)
+					i_imgIndex2 = (int)TreeNodeImageIndex.templateFolder1;
 				else
-				if(i_imgIndex == 30)
-					i_imgIndex2 = 19;
+				if(i_imgIndex == (int)ImgList_TreeView.NewTemplate2Folder)
+					i_imgIndex2 = (int)TreeNodeImageIndex.templateFolder2;
                 else
-                if (i_imgIndex == 37)
-                    i_imgIndex2 = 35;
+                if (i_imgIndex == (int)TreeNodeImageIndex.newAlarmLimit)
+                    i_imgIndex2 = (int)TreeNodeImageIndex.alarmLimit;
 				else
-					i_imgIndex2 = 15;
+					i_imgIndex2 = (int)TreeNodeImageIndex.templateFloderRoot1;
 
 				// The placeholder is inserted before the first child of a different kind, which
 				// keeps folders ahead of data items as RefreshTreeView builds them. n starts at
@@ -2039,55 +2039,55 @@ namespace AdamOPC
         /// </summary>
         private bool DeleteOne(int imgIdx, int iID, int imgIdx_Parent)
         {
-            if (imgIdx == 3)    // device
+            if (imgIdx == (int)TreeNodeImageIndex.device)    // device
             {
                 DataSetTCP.DevicesRow row = m_compMDB.dataSet.Devices.FindByID(iID);
                 row.Delete();
             }//if
             else
-                if (imgIdx == 4)    // folder
+                if (imgIdx == (int)TreeNodeImageIndex.folder)    // folder
                 {
                     DataSetTCP.FoldersRow row = m_compMDB.dataSet.Folders.FindByID(iID);
                     row.Delete();
                 }//if
                 else
-                    if (imgIdx == 11)    // conversion
+                    if (imgIdx == (int)TreeNodeImageIndex.conversion)    // conversion
                     {
                         DataSetTCP.ConversionsRow row = m_compMDB.dataSet.Conversions.FindByID(iID);
                         row.Delete();
                     }//if
                     else
-                        if (imgIdx == 13)    // simulation signals
+                        if (imgIdx == (int)TreeNodeImageIndex.simulation)    // simulation signals
                         {
                             DataSetTCP.SimulationSignalsRow row = m_compMDB.dataSet.SimulationSignals.FindByID(iID);
                             row.Delete();
                         }//if
                         else
-                            if (imgIdx == 15)    // template1 folders root
+                            if (imgIdx == (int)TreeNodeImageIndex.templateFloderRoot1)    // template1 folders root
                             {
                                 DataSetTCP.Template1FoldersRootRow row = m_compMDB.dataSet.Template1FoldersRoot.FindByID(iID);
                                 row.Delete();
                             }//if
                             else
-                                if (imgIdx == 16)    // template2 folders root
+                                if (imgIdx == (int)TreeNodeImageIndex.templateFolderRoot2)    // template2 folders root
                                 {
                                     DataSetTCP.Template2FoldersRootRow row = m_compMDB.dataSet.Template2FoldersRoot.FindByID(iID);
                                     row.Delete();
                                 }//if
                                 else
-                                    if (imgIdx == 17)    // template1 folder
+                                    if (imgIdx == (int)TreeNodeImageIndex.templateFolder1)    // template1 folder
                                     {
                                         DataSetTCP.Template1FoldersRow row = m_compMDB.dataSet.Template1Folders.FindByID(iID);
                                         row.Delete();
                                     }//if
                                     else
-                                        if (imgIdx == 19)    // template2 folder
+                                        if (imgIdx == (int)TreeNodeImageIndex.templateFolder2)    // template2 folder
                                         {
                                             DataSetTCP.Template2FoldersRow row = m_compMDB.dataSet.Template2Folders.FindByID(iID);
                                             row.Delete();
                                         }//if
                                         else
-                                            if (imgIdx == 6)    // dataitem
+                                            if (imgIdx == (int)TreeNodeImageIndex.dataitem)    // dataitem
                                             {
                                                 if (imgIdx_Parent == 3)
                                                 {
@@ -2411,10 +2411,10 @@ namespace AdamOPC
 			multiplyToolStripMenuItem.Enabled	= false;
 			if(treeView.SelectedNode != null)
 			{
-				if( treeView.SelectedNode.ImageIndex != 2 && 
-					treeView.SelectedNode.ImageIndex != 10 && 
-					treeView.SelectedNode.ImageIndex != 12 && 
-					treeView.SelectedNode.ImageIndex != 14)
+				if( treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.address && 
+					treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.conversionRoot && 
+					treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.simulationRoot && 
+					treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.templateRoot)
 				{
 					multiplyToolStripMenuItem.Enabled	= true;
 				}// if
@@ -2960,7 +2960,7 @@ namespace AdamOPC
 			strTreeTags = null;
 			// Only device (3) and folder (4) nodes are monitored. For any other kind, strTreeTags
 			// stays null.
-			if(treeView.SelectedNode.ImageIndex != 4 && treeView.SelectedNode.ImageIndex != 3)
+			if(treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.folder && treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.device)
 			{
 				return;
 			}// if
@@ -2968,7 +2968,7 @@ namespace AdamOPC
 			for(int i=0; i<treeView.SelectedNode.Nodes.Count; i++)
 			{
 				// Only direct data item children (6) are taken, and subfolders are not walked.
-				if(treeView.SelectedNode.Nodes[i].ImageIndex == 6)
+				if(treeView.SelectedNode.Nodes[i].ImageIndex == (int)TreeNodeImageIndex.dataitem)
 				{
 					strTreeTags_AL.Add(GetTreeNodeTagString(treeView.SelectedNode.Nodes[i].FullPath));
 				}// if

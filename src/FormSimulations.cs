@@ -749,8 +749,8 @@ namespace AdamOPC
                     m_ID = simulationSignalsDataRow.ID;
                     m_inTreeNode.Text = txtName.Text;
                     m_inTreeNode.NodeFont = new Font(treeView.Font, FontStyle.Regular);
-                    m_inTreeNode.ImageIndex = 13;
-                    m_inTreeNode.SelectedImageIndex = 13;
+                    m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.simulation;
+                    m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.simulation;
                     m_inTreeNode.Tag = m_ID;
                     m_IsNew = false;
                     RefreshConfiguration();

@@ -214,7 +214,7 @@ namespace AdamOPC
 		/// </summary>
 		private void SelectTable()
 		{
-			this.m_bIsTemplate1Folders = (this.m_inTreeNode.ImageIndex == 17 || this.m_inTreeNode.ImageIndex == 29);
+			this.m_bIsTemplate1Folders = (this.m_inTreeNode.ImageIndex == (int)TreeNodeImageIndex.templateFolder1 || this.m_inTreeNode.ImageIndex == (int)ImgList_TreeView.NewTemplate1Folder);
 			this.pictureBox1.Visible = this.m_bIsTemplate1Folders;
 			this.pictureBox2.Visible = !this.m_bIsTemplate1Folders;
 		}
@@ -520,7 +520,7 @@ namespace AdamOPC
 				row["Simulate"] = this.chbxSimulate.Checked;
 				row["ParentID"] = GetTemplateRootID(this.m_inTreeNode);
 				TreeNode parent = this.m_inTreeNode.Parent;
-				if (parent.ImageIndex == 17 || parent.ImageIndex == 19)
+				if (parent.ImageIndex == (int)TreeNodeImageIndex.templateFolder1 || parent.ImageIndex == (int)TreeNodeImageIndex.templateFolder2)
 					row["RecursiveParentID"] = (int)parent.Tag;
 				FormDevices.NewIDs(this.m_compMDB, row);
 				tab.Rows.Add(row);
@@ -559,7 +559,7 @@ namespace AdamOPC
 		/// </summary>
 		private int GetTemplateRootID(TreeNode tNode)
 		{
-			if (tNode.ImageIndex == 15 || tNode.ImageIndex == 16)
+			if (tNode.ImageIndex == (int)TreeNodeImageIndex.templateFloderRoot1 || tNode.ImageIndex == (int)TreeNodeImageIndex.templateFolderRoot2)
 			{
 				return (int)tNode.Tag;
 			}

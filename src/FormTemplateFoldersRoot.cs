@@ -199,7 +199,7 @@ namespace AdamOPC
             
             // NewOne gives a saved simple-template folder node image index 15. Any other index is
             // treated as the parameterized table.
-            if (this.treeView.SelectedNode.ImageIndex == 15)
+            if (this.treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFloderRoot1)
             {
                 this.m_bIsTemplate1Folders = true;
                 this.pictureBox1.Visible = true;
@@ -230,7 +230,7 @@ namespace AdamOPC
 
             // For a new folder the selected placeholder node's image index decides which table is
             // used, not index 15.
-            if (this.treeView.SelectedNode.ImageIndex == 27)
+            if (this.treeView.SelectedNode.ImageIndex == (int)ImgList_TreeView.NewTemplate1Root)
             {
                 this.m_bIsTemplate1Folders = true;
                 this.pictureBox1.Visible = true;
@@ -323,7 +323,7 @@ namespace AdamOPC
 		{
 			this.m_ID = i_ID;
 
-            if (this.treeView.SelectedNode.ImageIndex == 15)
+            if (this.treeView.SelectedNode.ImageIndex == (int)TreeNodeImageIndex.templateFloderRoot1)
             {
                 this.m_bIsTemplate1Folders = true;
                 this.pictureBox1.Visible = true;
@@ -738,8 +738,8 @@ namespace AdamOPC
                         this.m_inTreeNode.NodeFont = new System.Drawing.Font(this.treeView.Font, FontStyle.Regular);
                         // Index 15 is what the edit constructor and SetCurrencyManagerPos test to
                         // pick the simple-template table.
-                        this.m_inTreeNode.ImageIndex = 15;
-                        this.m_inTreeNode.SelectedImageIndex = 15;
+                        this.m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.templateFloderRoot1;
+                        this.m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.templateFloderRoot1;
                         this.m_inTreeNode.Tag = this.m_ID;
                         this.m_IsNew = false;
                         RefreshConfiguration();
@@ -805,8 +805,8 @@ namespace AdamOPC
                         this.m_inTreeNode.NodeFont = new System.Drawing.Font(this.treeView.Font, FontStyle.Regular);
                         // Index 16 marks a saved parameterized folder. It is not 15, so the
                         // constructors and SetCurrencyManagerPos pick Template2FoldersRoot for it.
-                        this.m_inTreeNode.ImageIndex = 16;
-                        this.m_inTreeNode.SelectedImageIndex = 16;
+                        this.m_inTreeNode.ImageIndex = (int)TreeNodeImageIndex.templateFolderRoot2;
+                        this.m_inTreeNode.SelectedImageIndex = (int)TreeNodeImageIndex.templateFolderRoot2;
                         this.m_inTreeNode.Tag = this.m_ID;
                         // Cleared last, only after a successful save, so FormClosed keeps the
                         // node.
