@@ -341,7 +341,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.address;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.address;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[0];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.AddrSpace];
 	
 				// Address Space  
 				for(i=0; i < devDataTable.Rows.Count; i++)
@@ -394,7 +394,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.conversionRoot;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.conversionRoot;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[1];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.Conversions];
 
 				// Conversions
 				for(i=0; i < conDataTable.Rows.Count; i++)
@@ -413,7 +413,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.deviceParamRoot;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.deviceParamRoot;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[2];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.DeviceParameters];
 
 				// Device Parameters
 				for(i=0; i < devParamDataTable.Rows.Count; i++)
@@ -432,7 +432,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.simulationRoot;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.simulationRoot;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[3];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.SimulationSingals];
 
 				// Simulation signals
 				for(i=0; i < simuDataTable.Rows.Count; i++)
@@ -451,7 +451,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.alarmDefinitionRoot;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.alarmDefinitionRoot;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[4];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.AlarmDefinitions];
 
 				// Limit alarm definitions
 				for(i=0; i < AlarmLimitDataTable.Rows.Count; i++)
@@ -482,7 +482,7 @@ namespace AdamOPC
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.templateRoot;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.templateRoot;
 				this.treeView.Nodes.Add(childNode);
-				rootNode			= this.treeView.Nodes[5];
+				rootNode			= this.treeView.Nodes[(int)Idx_TreeView.Templates];
 
 				// Simple
 				for(i=0; i < temp1RootDataTable.Rows.Count; i++)
@@ -523,7 +523,7 @@ namespace AdamOPC
 				}// for
 
 				// Parameterized
-				rootNode = this.treeView.Nodes[5];
+				rootNode = this.treeView.Nodes[(int)Idx_TreeView.Templates];
 				for(i=0; i < temp2RootDataTable.Rows.Count; i++)
 				{
 					DataSetTCP.Template2FoldersRootRow temp2RootRow	= (DataSetTCP.Template2FoldersRootRow)temp2RootDataTable.Rows[i];
@@ -567,7 +567,7 @@ namespace AdamOPC
 				//===========================================
 			this.treeView.EndUpdate();
 			// Selecting the root fires AfterSelect, which fills the list with the devices.
-			this.treeView.SelectedNode = this.treeView.Nodes[0];
+			this.treeView.SelectedNode = this.treeView.Nodes[(int)Idx_TreeView.AddrSpace];
 		}
         
 		/// <summary>
@@ -2208,7 +2208,7 @@ namespace AdamOPC
 			if(treeView.Nodes.Count > 0)
 			{
 				// The wizard is started with the Address Space root selected.
-				treeView.SelectedNode = treeView.Nodes[0];
+				treeView.SelectedNode = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
 				AdamWizard();
 			}
             else

@@ -166,7 +166,7 @@ namespace AdamOPC
         /// </summary>
         private bool AddDevice()
         {
-            TreeNode tRoot = treeView.Nodes[0];
+            TreeNode tRoot = treeView.Nodes[(int)Idx_TreeView.AddrSpace];
             foreach (TreeNode node in tRoot.Nodes)
             {
                 if (node.Text == m_WD.m_strDvzName)
@@ -257,7 +257,7 @@ namespace AdamOPC
         /// </summary>
         private object ConversionID(string i_strText)
         {
-            foreach (TreeNode node in treeView.Nodes[1].Nodes)
+            foreach (TreeNode node in treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes)
                 if (node.Text == i_strText)
                     return node.Tag;
             return null;

@@ -31,7 +31,7 @@ namespace AdamOPC.FormWizard
             // Entry 0 is "<Not Assigned>", so combo index k refers to conversion node k-1, the
             // value m_IdxConv4k keeps.
             cbxConv.Items.Add("<Not Assigned>");
-            foreach (TreeNode node in treeView.Nodes[1].Nodes)
+            foreach (TreeNode node in treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes)
                 cbxConv.Items.Add(node.Text);
             cbxConv.SelectedIndex = 0;
         }

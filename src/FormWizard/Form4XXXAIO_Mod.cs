@@ -135,7 +135,7 @@ namespace AdamOPC.FormWizard
 					else
 					{
 						listViewInfo.Items[i+m].SubItems.Add(
-							treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
+							treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
 					}
 				}
 	
@@ -167,7 +167,7 @@ namespace AdamOPC.FormWizard
 					else
 					{
 						listViewInfo.Items[i+m].SubItems.Add(
-							treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
+							treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
 					}
 				}
 	
@@ -192,7 +192,7 @@ namespace AdamOPC.FormWizard
 					else
 					{
 						listViewInfo.Items[i+m].SubItems.Add(
-							treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
+							treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_IdxConv4k[i+m]-1].Text);
 					}
 				}
 		
@@ -293,7 +293,7 @@ namespace AdamOPC.FormWizard
 						else
 						{
 							listViewInfo.Items[i].SubItems.Add(
-								treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i]-1].Text);
+								treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_IdxConv4k[i]-1].Text);
 						}
 					}
 				}
@@ -315,7 +315,7 @@ namespace AdamOPC.FormWizard
 						else
 						{
 							listViewInfo.Items[i].SubItems.Add(
-								treeView.Nodes[1].Nodes[m_WD.m_IdxConv4k[i]-1].Text);
+								treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_IdxConv4k[i]-1].Text);
 						}
 					}
 				}

@@ -290,9 +290,9 @@ namespace AdamOPC.FormWizard
             // Entry 0 is "<Not Assigned>", so combo index k refers to tree node k-1.
             // m_Slot_IdxConv stores this combo index, not the node index.
             cbxConv.Items.Add("<Not Assigned>");
-            for (int i = 0; i < treeView.Nodes[1].Nodes.Count; i++)
+            for (int i = 0; i < treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes.Count; i++)
             {
-                cbxConv.Items.Add(treeView.Nodes[1].Nodes[i].Text);
+                cbxConv.Items.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[i].Text);
             }
             cbxConv.SelectedIndex = 0;
         }
@@ -348,7 +348,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
                         }
                     }
                 }
@@ -369,7 +369,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
                         }
                     }
                 }
@@ -388,7 +388,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);                            
                         }
                     }
                 }
@@ -410,7 +410,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
                         }
                     }
                 }
@@ -429,7 +429,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
                         }
                     }
                 }
@@ -448,7 +448,7 @@ namespace AdamOPC.FormWizard
                         }
                         else
                         {
-                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
+                            listViewInfo.Items[i].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[m_iIdx][i] - 1].Text);
                         }
                     }
                 }

@@ -172,7 +172,7 @@ namespace AdamOPC.FormWizard
 									if( m_WD.m_Slot_IdxConv[tmp][mod] == 0 )
 										listViewInfo.Items[iItem].SubItems.Add( "<Not Assigned>" ) ;
 									else
-										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
+										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
 									iItem++ ;
 								}
 							}
@@ -195,7 +195,7 @@ namespace AdamOPC.FormWizard
 									if (m_WD.m_Slot_IdxConv[tmp][mod] == 0)
 										listViewInfo.Items[iItem].SubItems.Add("<Not Assigned>");
 									else
-										listViewInfo.Items[iItem].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod] - 1].Text);
+										listViewInfo.Items[iItem].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod] - 1].Text);
 									iItem++;
 								}
 							}
@@ -213,7 +213,7 @@ namespace AdamOPC.FormWizard
 									if( m_WD.m_Slot_IdxConv[tmp][mod] == 0 )
 										listViewInfo.Items[iItem].SubItems.Add( "<Not Assigned>" ) ;
 									else
-										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
+										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
 									iItem++ ;
 								}
 							}
@@ -349,7 +349,7 @@ namespace AdamOPC.FormWizard
 									if( m_WD.m_Slot_IdxConv[tmp][mod] == 0 )
 										listViewInfo.Items[iItem].SubItems.Add( "<Not Assigned>" ) ;
 									else
-										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
+										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
 									iItem++ ;
 								}
 							}
@@ -370,7 +370,7 @@ namespace AdamOPC.FormWizard
                                     if (m_WD.m_Slot_IdxConv[tmp][mod] == 0)
                                         listViewInfo.Items[iItem].SubItems.Add("<Not Assigned>");
                                     else
-                                        listViewInfo.Items[iItem].SubItems.Add(treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod] - 1].Text);
+                                        listViewInfo.Items[iItem].SubItems.Add(treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod] - 1].Text);
                                     iItem++;
                                 }
                                 // After the counter registers come each counter's status coils:
@@ -414,7 +414,7 @@ namespace AdamOPC.FormWizard
 									if( m_WD.m_Slot_IdxConv[tmp][mod] == 0 )
 										listViewInfo.Items[iItem].SubItems.Add( "<Not Assigned>" ) ;
 									else
-										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[1].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
+										listViewInfo.Items[iItem].SubItems.Add( treeView.Nodes[(int)Idx_TreeView.Conversions].Nodes[m_WD.m_Slot_IdxConv[tmp][mod]-1].Text ) ;
 									iItem++ ;
 								}
 							}
