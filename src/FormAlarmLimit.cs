@@ -621,7 +621,7 @@ namespace AdamOPC
                 {
                     this.IsModifiedState(false);
                     this.m_ID = row.ID;
-                    FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, 35, 35);
+                    FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, (int)TreeNodeImageIndex.alarmLimit, (int)TreeNodeImageIndex.alarmLimit);
                     // This leaves new mode, so closing the form no longer removes the node.
                     this.m_IsNew = false;
                     this.RefreshConfiguration();

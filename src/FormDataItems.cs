@@ -27,7 +27,9 @@ namespace AdamOPC
         /// The parent node's image for each DataItemsType: device, folder, simple template root,
         /// simple template folder, parameterized template root, parameterized template folder.
         /// </summary>
-        private static readonly int[] ParentImages = { 3, 4, 15, 17, 16, 19 };
+        private static readonly int[] ParentImages = { (int)TreeNodeImageIndex.device, (int)TreeNodeImageIndex.folder,
+            (int)TreeNodeImageIndex.templateFloderRoot1, (int)TreeNodeImageIndex.templateFolder1,
+            (int)TreeNodeImageIndex.templateFolderRoot2, (int)TreeNodeImageIndex.templateFolder2 };
         #endregion
         /// <summary>
         /// Opens an existing data item by its ID. The other constructor opens a new data item,
@@ -401,7 +403,7 @@ namespace AdamOPC
                     // for new function
                     IsModifiedState(false);
                     m_ID = (int)row[(int)IdxCol_DataItems.ID];
-                    FormDevices.SetSavedNode(m_inTreeNode, txtName.Text, m_ID, 6, 7); // Data item image
+                    FormDevices.SetSavedNode(m_inTreeNode, txtName.Text, m_ID, (int)TreeNodeImageIndex.dataitem, (int)TreeNodeImageIndex.dataitemRoot);
                     m_IsNew = false;
                     RefreshConfiguration();
                 }

@@ -382,7 +382,7 @@ namespace AdamOPC
                     // for new function
                     IsModifiedState(false);
                     m_ID = dRow.ID;
-                    SetSavedNode(m_inTreeNode, txtName.Text, m_ID, 3, 3); // Device image
+                    SetSavedNode(m_inTreeNode, txtName.Text, m_ID, (int)TreeNodeImageIndex.device, (int)TreeNodeImageIndex.device);
                     m_IsNew = false;
                     RefreshConfiguration();
                 }

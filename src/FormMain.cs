@@ -1938,7 +1938,7 @@ namespace AdamOPC
 			}
 			else
 			{
-                NewObject("NewPort", 21);
+                NewObject("NewPort", (int)ImgList_TreeView.NewPort);
 			}
 		}
 
@@ -1951,7 +1951,7 @@ namespace AdamOPC
 			}
 			else
 			{
-                NewObject("NewDevice", 22);
+                NewObject("NewDevice", (int)ImgList_TreeView.NewDevice);
 			}
 		}
 
@@ -1964,7 +1964,7 @@ namespace AdamOPC
 			}
 			else
 			{
-                NewObject("NewFolder", 23);
+                NewObject("NewFolder", (int)ImgList_TreeView.NewFolder);
 			}
 		}
 
@@ -1977,38 +1977,38 @@ namespace AdamOPC
 			}
 			else
 			{
-				NewObject("NewDataItem", 24);
+				NewObject("NewDataItem", (int)ImgList_TreeView.NewDataItem);
 			}
 		}
 
 		private void conversionToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-            NewObject("NewConversion", 25);
+            NewObject("NewConversion", (int)ImgList_TreeView.NewConversion);
         }
 
 		private void simulationSignalToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-            NewObject("NewSignal", 26);
+            NewObject("NewSignal", (int)ImgList_TreeView.NewSimulationSignal);
         }
 
 		private void simpleTemplateFolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-            NewObject("NewSimpleTemplate", 27);
+            NewObject("NewSimpleTemplate", (int)ImgList_TreeView.NewTemplate1Root);
         }
 
 		private void parameterizedTemplateFolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			NewObject("NewParameterizedTemplate", 28);
+			NewObject("NewParameterizedTemplate", (int)ImgList_TreeView.NewTemplate2Root);
         }
 
 		private void template1FolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			 NewObject("NewFolder", 29);
+			 NewObject("NewFolder", (int)ImgList_TreeView.NewTemplate1Folder);
 		}
 
 		private void template2FolderToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			 NewObject("NewFolder", 30);
+			 NewObject("NewFolder", (int)ImgList_TreeView.NewTemplate2Folder);
 		}
 
 		private void deviceParametersToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2089,37 +2089,37 @@ namespace AdamOPC
                                         else
                                             if (imgIdx == (int)TreeNodeImageIndex.dataitem)    // dataitem
                                             {
-                                                if (imgIdx_Parent == 3)
+                                                if (imgIdx_Parent == (int)TreeNodeImageIndex.device)
                                                 {
                                                     DataSetTCP.DataItemsRootRow row = m_compMDB.dataSet.DataItemsRoot.FindByID(iID);
                                                     row.Delete();
                                                 }// if
                                                 else
-                                                    if (imgIdx_Parent == 4)
+                                                    if (imgIdx_Parent == (int)TreeNodeImageIndex.folder)
                                                     {
                                                         DataSetTCP.DataItemsRow row = m_compMDB.dataSet.DataItems.FindByID(iID);
                                                         row.Delete();
                                                     }// if
                                                     else
-                                                        if (imgIdx_Parent == 15)
+                                                        if (imgIdx_Parent == (int)TreeNodeImageIndex.templateFloderRoot1)
                                                         {
                                                             DataSetTCP.Template1DataItemsRootRow row = m_compMDB.dataSet.Template1DataItemsRoot.FindByID(iID);
                                                             row.Delete();
                                                         }// if
                                                         else
-                                                            if (imgIdx_Parent == 17)
+                                                            if (imgIdx_Parent == (int)TreeNodeImageIndex.templateFolder1)
                                                             {
                                                                 DataSetTCP.Template1DataItemsRow row = m_compMDB.dataSet.Template1DataItems.FindByID(iID);
                                                                 row.Delete();
                                                             }// if
                                                             else
-                                                                if (imgIdx_Parent == 16)
+                                                                if (imgIdx_Parent == (int)TreeNodeImageIndex.templateFolderRoot2)
                                                                 {
                                                                     DataSetTCP.Template2DataItemsRootRow row = m_compMDB.dataSet.Template2DataItemsRoot.FindByID(iID);
                                                                     row.Delete();
                                                                 }// if
                                                                 else
-                                                                    if (imgIdx_Parent == 19)
+                                                                    if (imgIdx_Parent == (int)TreeNodeImageIndex.templateFolder2)
                                                                     {
                                                                         DataSetTCP.Template2DataItemsRow row = m_compMDB.dataSet.Template2DataItems.FindByID(iID);
                                                                         row.Delete();

@@ -529,9 +529,9 @@ namespace AdamOPC
 					IsModifiedState(false);
 					this.m_ID = (int)row["ID"];
 					if (this.m_bIsTemplate1Folders)
-						FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, 17, 18);
+						FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, (int)TreeNodeImageIndex.templateFolder1, (int)TreeNodeImageIndex.templateFolder1Open);
 					else
-						FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, 19, 20);
+						FormDevices.SetSavedNode(this.m_inTreeNode, this.txtName.Text, this.m_ID, (int)TreeNodeImageIndex.templateFolder2, (int)TreeNodeImageIndex.templateFolder2Open);
 					// Cleared last, only after a successful save, so FormClosed keeps the node.
 					this.m_IsNew = false;
 					RefreshConfiguration();
