@@ -520,7 +520,7 @@ namespace AdamOPC
 
             // Exactly one match is required. With zero or several matches the controls keep their
             // old contents and only the status label reports the failure.
-            DataRow[] dataRowArray = ((DataTable)m_compMDB.dataSet.Conversions).Select("ID = '" + m_ID + "'");
+            DataRow[] dataRowArray = m_compMDB.dataSet.Conversions.Select("ID = '" + m_ID + "'");
 
             if (dataRowArray.Length == 1)
             {
@@ -657,7 +657,7 @@ namespace AdamOPC
                     return false;
                 }
 
-                DataRow[] dataRowArray = ((DataTable)m_compMDB.dataSet.Conversions).Select("ID = '" + m_ID + "'");
+                DataRow[] dataRowArray = m_compMDB.dataSet.Conversions.Select("ID = '" + m_ID + "'");
                 
                 if (dataRowArray.Length == 1)
                 {
@@ -666,7 +666,7 @@ namespace AdamOPC
 
                     // Names must be unique only among rows with the same ParentID, excluding this
                     // row. The comparison is exact and case-sensitive.
-                    for (int i = 0; i < ((DataTable)m_compMDB.dataSet.Conversions).Rows.Count; i++)
+                    for (int i = 0; i < m_compMDB.dataSet.Conversions.Rows.Count; i++)
                     {
                         if (m_compMDB.dataSet.Conversions[i].ID != m_ID &&
                             m_compMDB.dataSet.Conversions[i].ParentID == dataRow.ParentID)
@@ -1017,7 +1017,7 @@ namespace AdamOPC
                 }
 
                 //check duplicate of name
-                for (int i = 0; i < ((DataTable)m_compMDB.dataSet.Conversions).Rows.Count; i++)
+                for (int i = 0; i < m_compMDB.dataSet.Conversions.Rows.Count; i++)
                 {
                     if (this.txtName.Text == m_compMDB.dataSet.Conversions[i].Name)//if name duplicated
                     {

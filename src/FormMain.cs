@@ -2152,9 +2152,9 @@ namespace AdamOPC
 
 		private void treeView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
-			if(e.KeyValue == 46 && treeView.SelectedNode != null)	// delete
+			if(e.KeyValue == (int)Keys.Delete && treeView.SelectedNode != null)	// delete
 			{
-				// Key code 46 is Keys.Delete. Top-level roots are never deleted from the keyboard,
+				// Top-level roots are never deleted from the keyboard,
 				// nor anything while the tree is empty.
 				if( (treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.address) &&
 					(treeView.SelectedNode.ImageIndex != (int)TreeNodeImageIndex.conversionRoot) &&
@@ -2311,7 +2311,7 @@ namespace AdamOPC
 
 		private void listView_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
-			if(e.KeyValue == 46)	// delete
+			if(e.KeyValue == (int)Keys.Delete)	// delete
 			{
 				DeleteOne_ListView();
 			}
@@ -2741,7 +2741,7 @@ namespace AdamOPC
 		private void GetStrQuality(Opc.Da.ItemValueResult value, out string strValue, out string strTimesamp, out string strQuality, out string strSubQuality, out string strLimit)
 		{
             Opc.Da.qualityBits qualityBitstmp = value.Quality.QualityBits;
-            Opc.Da.limitBits limitBitstmp = ((Opc.Da.Quality)(value.Quality)).LimitBits;// [Bit 0-1]
+            Opc.Da.limitBits limitBitstmp = value.Quality.LimitBits;// [Bit 0-1]
             
 			if(value.Value != null)
 				strValue = value.Value.ToString();
@@ -2842,7 +2842,7 @@ namespace AdamOPC
 				state.Name			= UtInfo.UtName;
 				state.Active		= true;
                 state.UpdateRate	= m_iMonitorUpdateRate;
-                state.KeepAlive		= (int)0;
+                state.KeepAlive		= 0;
                 state.Deadband		= (float)0.0;
 				state.Locale		= "";
                 state.ClientHandle = System.Guid.NewGuid().ToString();
@@ -2939,13 +2939,13 @@ namespace AdamOPC
 				item.ItemName		= m_strTreeTags[i];
                 // Each property whose "Specified" flag is false is left to the server's default.
                 item.ReqType        = null;
-                item.MaxAge         = (int)0;
+                item.MaxAge         = 0;
                 item.MaxAgeSpecified = false;
                 item.Active         = false;
                 item.ActiveSpecified = false;
                 item.Deadband       = (float)0.0;
                 item.DeadbandSpecified = false;
-                item.SamplingRate   = (int)0;
+                item.SamplingRate   = 0;
                 item.SamplingRateSpecified = false;
                 item.EnableBuffering = false;
                 item.EnableBufferingSpecified = false;

@@ -91,7 +91,7 @@ namespace AdamOPC
             DataRow[] dataRowsSelect;
             DataSetTCP.SimulationSignalsRow dataRowSimulationSignals;
 
-            dataRowsSelect = ((DataTable)m_compMDB.dataSet.SimulationSignals).Select("ID = '" + m_ID.ToString() + "'");
+            dataRowsSelect = m_compMDB.dataSet.SimulationSignals.Select("ID = '" + m_ID.ToString() + "'");
             if (dataRowsSelect.Length == 1)
             {
                 dataRowSimulationSignals = (DataSetTCP.SimulationSignalsRow)dataRowsSelect[0];
@@ -222,7 +222,7 @@ namespace AdamOPC
                 dRatio = Convert.ToDouble(txtRatio.Text);
                 iStep = Convert.ToInt32(txtStep.Text);
 
-                dataRowsSelect = ((DataTable)m_compMDB.dataSet.SimulationSignals).Select("ID = '" + m_ID.ToString() + "'");
+                dataRowsSelect = m_compMDB.dataSet.SimulationSignals.Select("ID = '" + m_ID.ToString() + "'");
                 if (dataRowsSelect.Length == 1)
                 {
                     dataRowSimulationSignals = (DataSetTCP.SimulationSignalsRow)dataRowsSelect[0];
