@@ -660,32 +660,32 @@ namespace AdamOPC
 		private void RecursiveTemplate2FoldersTreeNode(ref TreeNode rootNode, string strParentID)
 		{
 			int i;
-			DataSetTCP.Template2DataItemsDataTable		template1DataItemsDataTable	= m_compMDB.dataSet.Template2DataItems;
-            DataSetTCP.Template2FoldersDataTable		template1FoldersDataTable	= m_compMDB.dataSet.Template2Folders;
+			DataSetTCP.Template2DataItemsDataTable		template2DataItemsDataTable	= m_compMDB.dataSet.Template2DataItems;
+            DataSetTCP.Template2FoldersDataTable		template2FoldersDataTable	= m_compMDB.dataSet.Template2Folders;
 
 			this.treeView.BeginUpdate();			
-			DataRow[] rowFolders = template1FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
+			DataRow[] rowFolders = template2FoldersDataTable.Select("RecursiveParentID = '" + strParentID + "'");
 			// Folders
 			for(i=0; i < rowFolders.Length; i++)
 			{
-                DataSetTCP.Template2FoldersRow template1FoldersRow = (DataSetTCP.Template2FoldersRow)rowFolders[i];
+                DataSetTCP.Template2FoldersRow template2FoldersRow = (DataSetTCP.Template2FoldersRow)rowFolders[i];
 
-				TreeNode childNode			= new TreeNode(template1FoldersRow.Name.ToString());
-				childNode.Tag		= template1FoldersRow.ID;
+				TreeNode childNode			= new TreeNode(template2FoldersRow.Name.ToString());
+				childNode.Tag		= template2FoldersRow.ID;
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.templateFolder2;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.templateFolder2Open;
 				rootNode.Nodes.Add(childNode);
 
 				TreeNode rootChildNode = rootNode.Nodes[i];
-				RecursiveTemplate2FoldersTreeNode(ref rootChildNode, template1FoldersRow.ID.ToString());
+				RecursiveTemplate2FoldersTreeNode(ref rootChildNode, template2FoldersRow.ID.ToString());
 			}// foreach
 
-            DataRow[] rowDataItem = template1DataItemsDataTable.Select("ParentID = '" + strParentID + "'");
+            DataRow[] rowDataItem = template2DataItemsDataTable.Select("ParentID = '" + strParentID + "'");
 			// DataItems
-            foreach (DataSetTCP.Template2DataItemsRow template1DataItemsRow in rowDataItem)
+            foreach (DataSetTCP.Template2DataItemsRow template2DataItemsRow in rowDataItem)
 			{
-                TreeNode childNode = new TreeNode(template1DataItemsRow.Name.ToString());
-                childNode.Tag = template1DataItemsRow.ID;
+                TreeNode childNode = new TreeNode(template2DataItemsRow.Name.ToString());
+                childNode.Tag = template2DataItemsRow.ID;
 				childNode.ImageIndex		= (int)TreeNodeImageIndex.dataitem;
 				childNode.SelectedImageIndex= (int)TreeNodeImageIndex.dataitemRoot;
 				rootNode.Nodes.Add(childNode);

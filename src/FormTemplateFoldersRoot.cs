@@ -284,10 +284,10 @@ namespace AdamOPC
                 rowFind = this.m_compMDB.dataSet.Template1FoldersRoot.Select("ID = '" + this.m_ID.ToString() + "'");
                 if (rowFind.Length == 1)
                 {
-                    Advantech.CompOPC.DataSetTCP.Template1FoldersRootRow rowTADevice = (Advantech.CompOPC.DataSetTCP.Template1FoldersRootRow)rowFind[0];
-                    this.txtName.Text = rowTADevice.Name;
-                    if (!rowTADevice.IsDescriptionNull())
-                        this.txtDescription.Text = rowTADevice.Description;
+                    Advantech.CompOPC.DataSetTCP.Template1FoldersRootRow rowTemplate1Folders = (Advantech.CompOPC.DataSetTCP.Template1FoldersRootRow)rowFind[0];
+                    this.txtName.Text = rowTemplate1Folders.Name;
+                    if (!rowTemplate1Folders.IsDescriptionNull())
+                        this.txtDescription.Text = rowTemplate1Folders.Description;
                     else
                         this.txtDescription.Text = "";
                 }
@@ -299,10 +299,10 @@ namespace AdamOPC
                 rowFind = this.m_compMDB.dataSet.Template2FoldersRoot.Select("ID = '" + this.m_ID.ToString() + "'");
                 if (rowFind.Length == 1)
                 {
-                    Advantech.CompOPC.DataSetTCP.Template2FoldersRootRow rowTADevice = (Advantech.CompOPC.DataSetTCP.Template2FoldersRootRow)rowFind[0];
-                    this.txtName.Text = rowTADevice.Name;
-                    if (!rowTADevice.IsDescriptionNull())
-                        this.txtDescription.Text = rowTADevice.Description;
+                    Advantech.CompOPC.DataSetTCP.Template2FoldersRootRow rowTemplate2Folders = (Advantech.CompOPC.DataSetTCP.Template2FoldersRootRow)rowFind[0];
+                    this.txtName.Text = rowTemplate2Folders.Name;
+                    if (!rowTemplate2Folders.IsDescriptionNull())
+                        this.txtDescription.Text = rowTemplate2Folders.Description;
                     else
                         this.txtDescription.Text = "";
                 }
