@@ -195,7 +195,7 @@ namespace AdamOPC
             dRow.UseTemplateParam = false;
             dRow.SetTemplateIDParamNull();
             m_compMDB.dataSet.Devices.AddDevicesRow(dRow);
-            TreeNode tDevice = NewNode(dRow.Name, dRow.ID, 3, 3);
+            TreeNode tDevice = NewNode(dRow.Name, dRow.ID, (int)TreeNodeImageIndex.device, (int)TreeNodeImageIndex.device);
 
             // The rack summary has the slot's name first; then come channel, location, type,
             // address and, for analog lines, the conversion.
@@ -218,7 +218,7 @@ namespace AdamOPC
                     fRow.UseTemplateParam = false;
                     fRow.SetTemplateIDParamNull();
                     m_compMDB.dataSet.Folders.AddFoldersRow(fRow);
-                    tParent = NewNode(fRow.Name, fRow.ID, 4, 5);
+                    tParent = NewNode(fRow.Name, fRow.ID, (int)TreeNodeImageIndex.folder, (int)TreeNodeImageIndex.folderOpen);
                     tDevice.Nodes.Add(tParent);
                 }
 
@@ -236,7 +236,7 @@ namespace AdamOPC
                 iRow["DigitalAlarmDefinition"] = DBNull.Value;
                 iRow["LimitAlarmDefinition"] = DBNull.Value;
                 tabItems.Rows.Add(iRow);
-                tParent.Nodes.Add(NewNode((string)iRow["Name"], (int)iRow["ID"], 6, 7));
+                tParent.Nodes.Add(NewNode((string)iRow["Name"], (int)iRow["ID"], (int)TreeNodeImageIndex.dataitem, (int)TreeNodeImageIndex.dataitemRoot));
             }
 
             // The counters are saved first, so the numbers are used up even if a save fails.

@@ -186,7 +186,7 @@ namespace AdamOPC.FormWizard
             else if (e.Node.ImageIndex == 1)
             {
                 // Tag holds the slot index set in RefreshConfiguration.
-                Adam5000Type adam5kModuleType = (Adam5000Type)m_WD.Adam5000ModuleTypes[(int)e.Node.Tag];
+                Adam5000Type adam5kModuleType = m_WD.Adam5000ModuleTypes[(int)e.Node.Tag];
 
                 switch (adam5kModuleType)
                 {
@@ -257,7 +257,7 @@ namespace AdamOPC.FormWizard
             }
             else if (e.Node.ImageIndex == 3)
             {
-                Apax5000Type apax5kModuleType = (Apax5000Type)m_WD.Apax5000ModuleTypes[(int)e.Node.Tag];
+                Apax5000Type apax5kModuleType = m_WD.Apax5000ModuleTypes[(int)e.Node.Tag];
                 switch (apax5kModuleType)
                 {
                     case Apax5000Type.Apax5040:
