@@ -862,7 +862,7 @@ namespace AdamOPC
         private void ctlKeyPressEnterApply(KeyPressEventArgs e)
         {
             // Enter saves only while Apply is enabled, that is after a change or for a new rule.
-            if (e.KeyChar == 0x0d) // 0x0d = ^M = [enter]
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (this.btnApply.Enabled)
                 {

@@ -261,7 +261,7 @@ namespace AdamOPC
         {
             // Enter (char 13) saves only while Apply is enabled, that is, for a new data item or
             // after a change.
-            if (e.KeyChar == (char)13 && btnApply.Enabled == true) //Enter
+            if (e.KeyChar == (char)Keys.Enter && btnApply.Enabled == true)
             {
                 if (m_IsNew)  //for new function
                 {

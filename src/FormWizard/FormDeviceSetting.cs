@@ -553,7 +553,7 @@ namespace AdamOPC.FormWizard
 			{
 				e.Handled = false;
 			}
-			else if ( (e.KeyChar == 8) )
+			else if ( (e.KeyChar == (char)Keys.Back) )
 			{
 				e.Handled = false;
 			}
